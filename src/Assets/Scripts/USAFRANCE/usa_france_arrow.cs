@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class usa_france_arrow : MonoBehaviour {
+    
+    public usa_france_plane planeScript;
+    public usa_france_turb turbScript;
+    public GameObject plane;
+    private float height;
+
+
+	// Use this for initialization
+	void Start () {
+        planeScript = GameObject.Find("Cube").GetComponent<usa_france_plane>();
+        turbScript = GameObject.Find("Main Camera").GetComponent<usa_france_turb>();
+        height = 45;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (planeScript.crush == true)
+        {
+            transform.position = new Vector3(plane.transform.position.x + 6f, plane.transform.position.y + 55.5f, transform.position.z);
+            return;
+        }
+        if (turbScript.turbActive == true)
+        {
+            if (turbScript.turb)
+            {
+                height = turbScript.turb.transform.position.y + 7f;
+            }
+        }
+        else
+        {
+            height = 45;
+        }
+        if (plane.transform.position.x > 7000)
+        {
+            if (plane.transform.position.x <= 8500)
+            {
+                height = 4;
+            }
+        }
+        if (plane.transform.position.x > 8500)
+        {
+            if (plane.transform.position.x <= 8847.44f)
+            {
+                height = 2.5f;
+            }
+        }
+        if (plane.transform.position.x > 8847.44f)
+        {
+            height = 0.4f;
+        }
+
+        if (plane.transform.position.y < (height + 4) && plane.transform.position.y > (height - 3.8f))
+        {
+            transform.position = new Vector3(plane.transform.position.x + 6, height, transform.position.z);
+        }
+        else if (plane.transform.position.y < height)
+        {
+            transform.position = new Vector3(plane.transform.position.x + 6, plane.transform.position.y + 4.5f, transform.position.z);
+        }
+        else if (plane.transform.position.y > height)
+        {
+            transform.position = new Vector3(plane.transform.position.x + 6, plane.transform.position.y - 3f, transform.position.z);
+        }
+	}
+}

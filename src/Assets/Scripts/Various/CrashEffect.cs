@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class CrashEffect : MonoBehaviour {
+    public GameObject[] objects;
+
+    private plane planeScript;
+    
+	// Use this for initialization
+	void Start () {
+        planeScript = GameObject.Find("Cube").GetComponent<plane>();
+
+        for (int i = 0; i < objects.Length; i++) {
+            float aZ = Random.Range(15, 20);
+            float Y = Random.Range(100, 300);
+            float zX = Random.Range(400, 550);
+            float yY = Random.Range(400, 550);
+            objects[i].transform.parent = null;
+            objects[i].AddComponent<Rigidbody>();
+            objects[i].GetComponent<Rigidbody>().AddForce(planeScript.speed + planeScript.speedAdd + aZ, Y, 0f);
+            objects[i].GetComponent<Rigidbody>().AddTorque(yY, 0, zX);
+            Destroy(objects[i], 6f);
+        }
+    }
+
+    // Update is called once per frame
+    void Update () {
+	}
+}

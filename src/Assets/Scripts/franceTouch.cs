@@ -1,0 +1,175 @@
+using UnityEngine;
+
+public class franceTouch : MonoBehaviour
+{
+
+	#region Fields
+	private mapLogic map;
+	public static franceTouch instance;
+	public GameObject red;
+	public GameObject green;
+	public GameObject orange;
+	public GameObject disabled;
+	private bool pressed = false;
+	public bool isDisabled = false;
+
+	public AudioClip click;
+	#endregion
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	// Use this for initialization
+	void Start()
+	{
+		map = GameObject.Find("Main Camera").GetComponent<mapLogic>();
+		red.SetActive(true);
+		green.SetActive(false);
+		orange.SetActive(false);
+	}
+	#region De_Choose
+	void DeChoose()
+	{
+		for(int i = 0;i < map.lines.Length;i++){
+			map.lines [i].SetActive(false);
+		}
+	}
+	#endregion
+
+	#region Choose
+	void chooseFrance()
+	{
+		
+		if (PlayerPrefs.GetInt("francerussia",0) != 1 ) {
+			russiaTouch.instance.red.SetActive(false);
+			russiaTouch.instance.disabled.SetActive(true);
+			russiaTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [5]);
+		}
+
+		if (PlayerPrefs.GetInt("israelfrance",0) !=1 ) {
+			israelTouch.instance.red.SetActive(false);
+			israelTouch.instance.disabled.SetActive(true);
+			israelTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [3]);
+		}
+
+		if (PlayerPrefs.GetInt("francedubai",0) != 1 ) {
+			dubaiTouch.instance.red.SetActive(false);
+			dubaiTouch.instance.disabled.SetActive(true);
+			dubaiTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [6]);
+		}
+
+		if (PlayerPrefs.GetInt("franceusa",0) != 1 ) {
+			usaTouch.instance.red.SetActive(false);
+			usaTouch.instance.disabled.SetActive(true);
+			usaTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [7]);
+		}
+
+		if (PlayerPrefs.GetInt("francechina",0) != 1 ) {
+			chinaTouch.instance.red.SetActive(false);
+			chinaTouch.instance.disabled.SetActive(true);
+			chinaTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [1]);
+		}
+
+		if (PlayerPrefs.GetInt("francebrazil",0) != 1 ) {
+			brazilTouch.instance.red.SetActive(false);
+			brazilTouch.instance.disabled.SetActive(true);
+			brazilTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [0]);
+		}
+
+		if (PlayerPrefs.GetInt("francejapan",0) != 1 ) {
+			japanTouch.instance.red.SetActive(false);
+			japanTouch.instance.disabled.SetActive(true);
+			japanTouch.instance.isDisabled = true;
+		} else {
+			NewRouteSelectManager.instance.destinationAvilable.Add (NewRouteSelectManager.instance.citybutton [4]);
+		}
+	}
+	#endregion
+
+	#region OnPress
+	void OnTouchUp()
+	{
+	}
+	#endregion
+
+	#region OnTouchDown
+	void OnTouchDown()
+	{
+		if (!map.windowOpen && !map.loading)
+		{
+				AudioSource.PlayClipAtPoint(click, transform.position);
+				if (map.pressCount == 0 && map.tutorialFinish) {
+					map.city1 = "france";
+					NewRouteSelectManager.instance.originCityNameTxt.text = "France";
+					NewRouteSelectManager.instance.cityButton1 = this.gameObject;
+					NewRouteSelectManager.instance.DisableOriginButton();
+					NewRouteSelectManager.instance.ChangeOriginSprite(2);
+					NewRouteSelectManager.instance.originSelected = true;
+					NewRouteSelectManager.instance.EnableDestinationButton();
+					red.SetActive(false);
+					orange.SetActive(false);
+					green.SetActive(true);
+					map.pressCount++;
+					map.city1Pos = Screen.width * 0.35f;
+					pressed = true;
+					map.origin = this.transform;
+					chooseFrance();
+					NewRouteSelectManager.instance.Cancel();
+				}	
+				if (map.pressCount != 0 && map.city1 != "france" && !isDisabled) {
+					red.SetActive(false);
+					orange.SetActive(true);
+					green.SetActive(false);
+					if (map.pressCount < 2) {
+						map.pressCount++;
+					} else {
+							mapLogic.instance.ClearCity2();
+					}
+					map.city2 = "france";
+					NewRouteSelectManager.instance.destinationCityNameTxt.text = "France";
+					NewRouteSelectManager.instance.cityButton2 = this.gameObject;
+					NewRouteSelectManager.instance.DisableDestinationButton(false);
+					NewRouteSelectManager.instance.ChangeDestinationSprite(2);
+					NewRouteSelectManager.instance.destinationSelected = true;
+					pressed = true;
+					map.destenation = this.transform;
+					map.DrawLine();
+					map.FlightCostText.text = map.ChargeForFlight().ToString();
+					NewRouteSelectManager.instance.flyButton.interactable = true;
+					NewRouteSelectManager.instance.Cancel();
+				}
+		}
+	}
+	#endregion
+	#region Clear
+	public void Clear()
+	{
+		isDisabled = false;
+		red.SetActive(true);
+		orange.SetActive(false);
+		green.SetActive(false);
+		disabled.SetActive(false);
+		pressed = false;
+	}
+	#endregion
+	#region Update
+	// Update is called once per frame
+	void Update()
+	{
+	}
+	#endregion
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using DG.Tweening;
+using System.Xml.Serialization;
+public class israel_russia_bodyAnim : MonoBehaviour {
+    public GameObject plane;
+    israel_russia_plane b747Script;
+
+	// Use this for initialization
+	void Start () {
+        b747Script = plane.GetComponent<israel_russia_plane>();
+	}
+    void pos1()
+    {
+        if (b747Script.height >= 3 && b747Script.height < 40)
+        {
+            GetComponent<Animator>().enabled = true;
+        }
+        else
+        {
+            GetComponent<Animator>().enabled = false;
+        }
+    }
+	// Update is called once per frame
+	void Update () {
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class usa_dubai_left : MonoBehaviour {
+
+	usa_dubai_plane planeScript;
+	public GameObject plane;
+
+	// Use this for initialization
+	void Start () {
+		planeScript = GameObject.Find ("Cube").gameObject.GetComponent<usa_dubai_plane> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.touches.Length > 0) {
+			for (int i = 0; i < Input.touchCount; i++) {
+				if (GetComponent<GUITexture> ().HitTest (Input.GetTouch (i).position)) {
+					if (planeScript.speed + planeScript.speedAdd > 300) {
+						if (plane.transform.rotation.z < 0.45) {
+							plane.transform.Rotate (Vector3.forward * Time.deltaTime * 7);
+						}
+					}
+					planeScript.noDown = true;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,134 @@
+using UnityEngine;
+
+public class china_japan_background : MonoBehaviour {
+
+	public china_japan_plane planeScript;
+	
+	public GameObject plane;
+	
+	public GameObject forground1;
+	public GameObject forground2;
+	public GameObject background1;
+	public GameObject background2;
+	public GameObject sky;
+	
+	private float pos;
+	private float speed = 0.005f;
+	
+	private bool background1active = true;
+	private bool forground1active = true;
+	private bool background2active = true;
+	private bool forground2active = true;
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+		planeScript = GameObject.Find ("Cube").GetComponent<china_japan_plane>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(!planeScript.paused){
+		
+			if(planeScript.speed > 200){
+				
+					
+				pos -= speed;
+				
+				if(pos > 1){
+				pos--;
+				}
+				
+				
+				if(plane.transform.position.x < 1000){
+			background1.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos/3,0);
+			forground1.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos/2, 0);
+				}
+				if(plane.transform.position.x > 3450){
+			background2.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos/20, 0);
+			forground2.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos/5, 0);
+				}
+			
+			sky.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(-pos/4, 0);
+				
+			}
+			
+			if(plane.transform.position.x < 1000){
+			background1.transform.position = new Vector3 (plane.transform.position.x, background1.transform.position.y,
+			background1.transform.position.z);
+			forground1.transform.position = new Vector3(plane.transform.position.x, forground1.transform.position.y,
+			forground1.transform.position.z);
+			}
+			
+			background2.transform.position = new Vector3 (plane.transform.position.x, background2.transform.position.y,
+			background2.transform.position.z);
+			forground2.transform.position = new Vector3(plane.transform.position.x, forground2.transform.position.y,
+			forground2.transform.position.z);
+			
+			
+			if(plane.transform.position.x >= 600 && background1active && !planeScript.crush){
+				
+			background1.transform.position = new Vector3 (background1.transform.position.x, background1.transform.position.y-0.05f,
+			background1.transform.position.z);
+			
+			
+				if(background1.transform.position.y < -7.39){
+					
+					background1active = false;
+					
+				}
+			}
+			if(plane.transform.position.x >= 600 && forground1active && !planeScript.crush){
+				
+			forground1.transform.position = new Vector3 (forground1.transform.position.x, forground1.transform.position.y-0.02f,
+			forground1.transform.position.z);
+			
+			if(forground1.transform.position.y < -10){
+					
+					forground1active = false;
+					
+				}
+			}
+			
+			if(plane.transform.position.x >= 3450 && background2active && !planeScript.crush){
+				
+			background2.transform.position = new Vector3 (background2.transform.position.x, background2.transform.position.y+0.08f,
+			background2.transform.position.z);
+			
+			
+				if(background2.transform.position.y > 1){
+					
+					background2active = false;
+					
+				}
+			}
+			if(plane.transform.position.x >= 3450 && forground2active && !planeScript.crush){
+				
+			forground2.transform.position = new Vector3 (forground2.transform.position.x, forground2.transform.position.y+0.02f,
+			forground2.transform.position.z);
+			
+			
+				if(forground2.transform.position.y > -1.05f){
+					
+					forground2active = false;
+					
+				}
+			}
+			
+			if(planeScript.height >= 25){
+				
+				sky.transform.position = new Vector3 (plane.transform.position.x, plane.transform.position.y -17,sky.transform.position.z);
+				
+						
+			}else{
+			
+				sky.transform.position = new Vector3 (plane.transform.position.x, 8.22f,sky.transform.position.z);
+				
+			}
+			
+		}
+		
+		
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class china_japan_bodyAnim : MonoBehaviour {
+
+	public GameObject plane;
+	private china_japan_plane b747Script;
+	
+	// Use this for initialization
+	void Start () {
+		b747Script = plane.GetComponent<china_japan_plane>();
+	}
+
+	void pos1(){
+		
+		
+		
+		
+		if(b747Script.height >= 3 && b747Script.height < 40){
+		GetComponent<Animator>().enabled = true;
+		}else{
+			GetComponent<Animator>().enabled = false;
+			}
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

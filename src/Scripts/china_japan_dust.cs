@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class china_japan_dust : MonoBehaviour {
+
+	public GameObject plane;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if(plane.transform.position.y < 40){
+		transform.position = new Vector3(plane.transform.position.x,plane.transform.position.y -1 , 13);
+		}
+	}
+}

@@ -1,0 +1,619 @@
+using UnityEngine;
+	
+public class usa_france_plane : MonoBehaviour 
+{
+	public float speed;
+	
+	public float tourqe;
+	public float height;
+	
+	public float gravity;
+	public float randomGrav;
+	float randomNoGears;
+	
+	float yCrashVal;
+	
+	float realSpeed;
+	
+	float YspeedPre;
+	float YspeedNow;
+	public float yspeed;
+	
+	public float speedAdd;
+	
+	public bool crush;
+	public bool takeoff;
+	public bool noDown;
+	public bool noFuel;
+	bool NoUpdate;
+	bool flapsOn;
+	
+	public bool gearsDown;
+	public bool noGears;
+	public bool paused;
+	bool noGearsSet;
+	bool deadSound;
+	
+	public bool gearsReady;
+	
+	public bool Finish;
+	
+	public bool StartTurb1;
+	
+	public bool rainning;
+	
+	public bool noControl;
+	
+	public GameObject planeBody;
+	public GameObject planeCrashed;
+	public GameObject des;
+	
+	public GameObject fire;
+	
+	public GameObject gearR;
+	public GameObject gearL;
+	public GameObject gearF;
+	
+	public GameObject wheelcolF;
+	public GameObject wheelcolL;
+	public GameObject wheelcolR;
+	
+	public GameObject completePlane;
+	
+	public GameObject gearSmoke;
+	public GameObject shadow;
+	
+	public AudioClip boom;
+	public AudioClip tires;
+	public AudioClip gearsSound;
+	public AudioClip flapsound;
+	public AudioClip screams;
+	public AudioClip turbSound1;
+	public AudioClip turbSound2;
+	public AudioClip gearStuck;
+	public GUISkin test;
+	public GUISkin planeButtons;
+	
+	public TextMesh alt;
+	
+	public GameObject Gearsup;
+	public GameObject Gearsdown;
+	public GameObject Flapsup;
+	public GameObject Flapsdown;
+	
+	public UnityEngine.UI.Text destxt;
+
+	// Use this for initialization
+	void Start () 
+	{
+		speed = 0;
+		gravity = 2.5f;
+		
+		tourqe = 2.0f;
+		
+		crush = false;
+	
+		// Sound Start
+		GetComponent<AudioSource>().pitch = 0.5f;
+		GetComponent<AudioSource>().dopplerLevel = 0;
+		
+		fire.SetActive(false);
+		
+		planeBody.GetComponent<Animator>().enabled = false;
+		
+		gearsDown = true;
+		gearsReady = true;
+		
+		randomNoGears = Random.Range(1,3);
+	}
+
+	void OnGUI()
+	{
+		if(!Finish)
+		{
+		GUI.skin = test;
+		
+		
+		//DISPLAY DESTINATION
+		if((des.transform.position.x - transform.position.x)/4 > 0)
+		{
+			destxt.text = ((des.transform.position.x - transform.position.x)/4).ToString("f0");
+		}
+		else
+		{
+					destxt.text = "0";
+		}
+		
+		GUI.skin = planeButtons;
+		if(gearsReady == true && Finish == false && noGears == false)
+		{
+			if(gearsDown == true)
+			{
+				Gearsup.SetActive(true);
+				Gearsdown.SetActive(false);
+			}
+			else 
+			{
+					Gearsup.SetActive(false);
+					Gearsdown.SetActive(true);
+			}
+		}
+		//GEAR DIDN'T COME DOWN
+		else if(noGears == true && Finish == false && noGearsSet == false)
+		{
+			AudioSource.PlayClipAtPoint(gearStuck,transform.position);
+			
+			wheelcolF.SetActive(true);
+			wheelcolR.SetActive(true);
+			wheelcolL.SetActive(true);
+			
+			noGearsSet = true;
+		}
+		}
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if(col.gameObject.name == "Daylight Water")
+		{
+			print ("dead");
+			
+			planeBody.SetActive(false);
+			planeCrashed.SetActive(true);
+			
+			crush = true;
+			
+			if(deadSound == false)
+			{
+				AudioSource.PlayClipAtPoint(screams, transform.position);
+				
+				deadSound = true;
+			}
+			
+			yCrashVal = 0;
+		}
+		
+		if(col.gameObject.name == "runwayTakeoff")
+		{
+			print ("crash");
+			
+			planeBody.SetActive(false);
+			planeCrashed.SetActive(true);
+			
+			crush = true;
+			
+			if(deadSound == false)
+			{
+				AudioSource.PlayClipAtPoint(screams, transform.position);
+				
+				deadSound = true;
+			}
+			
+			yCrashVal = 0.2f;
+		}
+		
+		if(col.gameObject.name == "runwayLanding")
+		{
+			print ("crash");
+			
+			planeBody.SetActive(false);
+			planeCrashed.SetActive(true);
+			
+			crush = true;
+			
+			if(deadSound == false)
+			{
+				AudioSource.PlayClipAtPoint(screams, transform.position);
+				
+				deadSound = true;
+			}
+			
+			yCrashVal = 0.2f;
+		}
+		
+		//AFTER RUNWAY LANDING
+		if(col.gameObject.name == "afterRunway" || col.gameObject.name == "beach")
+		{
+			print ("crash");
+			
+			planeBody.SetActive(false);
+			planeCrashed.SetActive(true);
+			
+			crush = true;
+			
+			if(deadSound == false)
+			{
+				AudioSource.PlayClipAtPoint(screams, transform.position);
+				
+				deadSound = true;
+			}
+			
+			yCrashVal = 0.1f;
+		}
+		
+		//BEFORE RUNWAY LANDING
+		if(col.gameObject.name == "beforeRunway")
+		{
+			print ("crash");
+			
+			planeBody.SetActive(false);
+			planeCrashed.SetActive(true);
+			
+			crush = true;
+			
+			if(deadSound == false)
+			{
+				AudioSource.PlayClipAtPoint(screams, transform.position);
+				
+				deadSound = true;
+			}
+			
+			yCrashVal = 0.1f;
+		}
+		
+		if(col.gameObject.name == "turb1(Clone)")
+		{
+			StartTurb1 = true;
+			
+			AudioSource.PlayClipAtPoint(turbSound1,transform.position);
+			AudioSource.PlayClipAtPoint(turbSound2,transform.position);
+		}
+	}
+	
+	public void GearsUp()
+	{
+		if(takeoff == true && gearsReady == true)
+		{
+			AudioSource.PlayClipAtPoint(gearsSound,transform.position);
+			
+			gearR.GetComponent<Animator>().enabled = true;
+			gearL.GetComponent<Animator>().enabled = true;
+			gearF.GetComponent<Animator>().enabled = true;
+		
+			wheelcolF.SetActive(false);
+			wheelcolR.SetActive(false);
+			wheelcolL.SetActive(false);
+		
+			gearsReady = false;
+			gearsDown = false;
+		}
+	}
+	
+	public void GearsDown()
+	{
+		if(gearsReady == true)
+		{
+			//AUTO NO GEARS
+			if(PlayerPrefs.GetInt("noGears",0) >= 11 && randomNoGears == 2)
+			{
+				noGears = true;
+				
+				PlayerPrefs.SetInt("noGears",0);
+			}
+			
+			if(noGears == false)
+			{
+				AudioSource.PlayClipAtPoint(gearsSound,transform.position);
+			
+				gearR.GetComponent<Animator>().enabled = true;
+				gearL.GetComponent<Animator>().enabled = true;
+				gearF.GetComponent<Animator>().enabled = true;
+				
+				wheelcolF.SetActive(true);
+				wheelcolR.SetActive(true);
+				wheelcolL.SetActive(true);
+		
+				gearsReady = false;
+				gearsDown = true;
+			}
+		}
+	}
+	
+	//FLAPS
+	public void FlapsUp()
+	{
+		AudioSource.PlayClipAtPoint(flapsound,transform.position);
+		
+		flapsOn = true;
+		
+		Flapsup.SetActive(false);
+		Flapsdown.SetActive(true);
+	}
+	
+	public void FlapsDown()
+	{
+		AudioSource.PlayClipAtPoint(flapsound,transform.position);
+		
+		flapsOn = false;
+		
+		Flapsup.SetActive(true);
+		Flapsdown.SetActive(false);
+	}
+	//FLAPS
+	
+	void speedAddFunc()
+	{
+		//PREVENT GOING BACKWARDS
+		if(-speed >= speedAdd)
+		{
+			speedAdd = -speed;
+		}
+		else 
+		{	
+			if(speedAdd > 500)
+			{
+				speedAdd = 500;
+			}
+			
+			if(transform.rotation.z > 0.35 || transform.position.y > 200)
+			{
+				speedAdd -= 15;
+			}
+			else if(transform.rotation.z < -0.35)
+			{
+				speedAdd += 15;
+			}
+			else if(transform.rotation.z > 0.015 && transform.rotation.z <= 0.1 || transform.rotation.z <= -0.015 && transform.rotation.z >= -0.1 && transform.position.y < 200)
+			{
+				if(speedAdd < 0)
+				{
+					speedAdd += 4;
+					
+					if(speedAdd > 0)
+					{
+						speedAdd = 0;
+					}
+				}
+				else
+				{
+					speedAdd -= 4;
+					
+					if(speedAdd < 0)
+					{
+						speedAdd = 0;
+					}
+				}
+			}
+			else if(transform.rotation.z > 0 && transform.rotation.z <= 0.015 || transform.rotation.z <= 0 && transform.rotation.z >= -0.015 && takeoff == true && transform.position.y < 200)
+			{
+				if(speedAdd < 0)
+				{
+					speedAdd += 8;
+					
+					if(speedAdd > 0)
+					{
+						speedAdd = 0;
+					}
+				}
+				else
+				{
+					speedAdd -= 8;
+					
+					if((speed + speedAdd) < 0)
+					{
+						speedAdd = 0;
+					}
+					
+					if(speedAdd < 0)
+					{
+						speedAdd = 0;
+					}
+				}
+			}
+			else if(transform.rotation.z > 0.1 && transform.rotation.z <= 0.25)
+			{
+				speedAdd -= 6;
+			}
+			else if(transform.rotation.z < -0.1 && transform.rotation.z >= -0.25)
+			{
+				speedAdd += 6;
+			}
+			else if(transform.rotation.z > 0.25)
+			{
+				if(transform.rotation.z <= 0.35)
+				{
+					speedAdd -= 12;
+				}
+			}
+			else if(transform.rotation.z < -0.25)
+			{
+				if(transform.rotation.z >= -0.35)
+				{
+					speedAdd += 12;
+				}
+			}
+		}
+	}
+	
+	void GearSmokeFunc()
+	{
+		if(speed > 0 && transform.position.y < 0.4f && (transform.position.x > -6.53777f && transform.position.x < 515.87f) || speed > 0 && transform.position.y < 0.4f && (transform.position.x > 8847.44f && transform.position.x < 9387.413))
+		{
+			gearSmoke.transform.position = new Vector3(transform.position.x + 2.5f, -0.1f, 0.1954734f);
+			gearSmoke.SetActive(true);
+			
+			if(noGears == false)
+			{
+				shadow.SetActive(true);
+			}
+			else
+			{
+				shadow.SetActive(false);
+			}
+			
+			//TOO DEEP IN THE GROUND
+			if(noGears == false)
+			{
+				if(yspeed > 0.040f)
+				{
+					crush = true;
+				}
+			}
+			else if(noGears == true)
+			{
+				if(yspeed > 0.025f)
+				{
+					crush = true;
+				}
+			}
+		}
+		else
+		{
+			gearSmoke.SetActive(false);
+		}
+	}
+	
+	
+	void Yspeed()
+	{
+		if(YspeedPre >= YspeedNow)
+		{
+			YspeedNow = transform.position.y;
+			
+			if(YspeedPre - YspeedNow < 0 || YspeedNow > YspeedPre)
+			{
+				yspeed = 0;
+			}
+			else
+			{
+				yspeed = YspeedPre - YspeedNow;
+			}
+			
+			YspeedPre = YspeedNow;
+			
+			print (yspeed);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+		//CRASH CAMERA DONT-UPDATE
+		if(NoUpdate == true)
+		{
+			transform.position = new Vector3(transform.position.x,yCrashVal,transform.position.z);
+			
+			transform.rotation = Quaternion.Euler(0,0,0);
+		}
+		else if(crush == true)
+		{	
+			//PLANE CRUSHED
+			GetComponent<ConstantForce>().enabled = false;
+		
+			transform.position = new Vector3(transform.position.x,yCrashVal,transform.position.z);
+			
+			GetComponent<AudioSource>().enabled = false;
+			
+			transform.rotation = Quaternion.Euler(0,0,0);
+			
+			fire.SetActive(true);
+			
+			AudioSource.PlayClipAtPoint(boom,transform.position);
+			
+			NoUpdate = true;
+			
+			speed = 0;
+			
+			speedAdd = 0;
+
+		}
+		else
+		{
+			
+			//DISPLAY ALTITUDE
+			alt.text = (transform.position.y * 3).ToString("f0");
+			
+			//MINIMUM SPEED
+			if(speed < 0)
+			{
+				speed = 0;
+			}
+			
+			//SPEED ADD FUNC
+			speedAddFunc();
+			
+			//GEAR SMOKE
+			GearSmokeFunc();
+			
+			//Y SPEED
+			Yspeed();
+			
+			
+			if(StartTurb1 == false)
+			{
+				//+GRAVITY IN AIR AND SHIT
+				if(speed + speedAdd < 825)
+				{
+					gravity = 20;
+				
+					if(flapsOn == true)
+					{
+						gravity = 30;
+					}
+				}
+				else
+				{
+					if(transform.position.y < 40 && transform.position.y > 3 && rainning == true)
+					{
+						if(flapsOn == false)
+						{
+							randomGrav = Random.Range(2.5f,7);
+					
+							gravity = randomGrav;
+						}
+						else
+						{
+							randomGrav = Random.Range(7,9.5f);
+						
+							gravity = randomGrav;
+						}
+					}
+					else
+					{
+						gravity = 2.5f;
+					
+						if(flapsOn == true)
+						{
+							gravity = 4;
+						}
+					}
+				}
+			}
+
+			GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd)*Time.deltaTime,0,0);
+			GetComponent<ConstantForce>().force = new Vector3(0,-gravity,0);
+			
+			
+			height = transform.position.y;
+			
+			if(height > 3 && height < 40)
+			{
+				planeBody.GetComponent<Animator>().enabled = true;
+			}
+			
+			
+			if(height > 0.5f)
+			{
+				takeoff = true;
+			}
+		
+			//DOWN HIGHWAY & TAKEOFF
+			if(takeoff == true && height < 0.39f && (transform.position.x > 0 && transform.position.x < 515.87f) || takeoff == true && height < 0.39f && (transform.position.x > 8847.44f && transform.position.x < 9387.413f))
+			{
+				if(noGears == false)
+				{
+					AudioSource.PlayClipAtPoint(tires,transform.position);
+				}
+			
+				takeoff = false;
+			}
+		
+			if(speed + speedAdd < 825 && height < 0.39f && (transform.position.x > 0 && transform.position.x < 515.87f) || speed + speedAdd < 825 && height < 0.39f && (transform.position.x > 8847.44f && transform.position.x < 9387.413f))
+			{
+				transform.rotation = new Quaternion(transform.rotation.x,transform.rotation.y,0,0);
+			}
+		}
+		
+	}
+}
