@@ -1,0 +1,239 @@
+// Stand-in for UnityEngine.GameObject, Component, Behaviour and MonoBehaviour: components, activation, Find, messages, coroutines, Invoke.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelf0 = true, keepOnLoad;
+		public string tag = "Untagged";
+		public int layer;
+		public Transform transform { get; private set; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name) : this(name, true) { }
+		public GameObject(string name, params Type[] types) : this(name, true) { foreach (Type t in types) AddComponent(t); }
+		internal GameObject(string name, bool _)
+		{
+			this.name = name;
+			Attach(transform = NewTransform());
+			Host.objects.Add(this);
+		}
+		internal virtual Transform NewTransform() { return new Transform(); }
+
+		// A UI object's Transform is a RectTransform: the new one takes the old one's place, values and children.
+		Transform SwapTransform(Transform t)
+		{
+			Transform old = transform;
+			t.gameObjectRef = this;
+			t.localPosition = old.localPosition; t.localRotation = old.localRotation; t.localScale = old.localScale;
+			Transform p = old.parent;
+			foreach (Transform c in old.children.ToArray()) c.SetParent(t, false);
+			old.SetParent(null, false);
+			components[components.IndexOf(old)] = t;
+			transform = t;
+			if (p != null) t.SetParent(p, false);
+			old.destroyed = true;
+			return t;
+		}
+
+		internal void Attach(Component c) { c.gameObjectRef = this; components.Add(c); }
+
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return activeSelf0; } }
+		public bool activeInHierarchy { get { return !destroyed && activeSelf0 && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+
+		public void SetActive(bool value)
+		{
+			if (activeSelf0 == value) return;
+			bool was = activeInHierarchy;
+			activeSelf0 = value;
+			if (was == activeInHierarchy) return;
+			if (value) Host.Awaken(this);
+			else Host.Disable(this);
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type t)
+		{
+			if (t == typeof(RectTransform)) return transform is RectTransform ? transform : SwapTransform(new RectTransform());
+			var c = (Component)Activator.CreateInstance(t, true);
+			Attach(c);
+			if (activeInHierarchy) Host.AwakenComponent(c);
+			return c;
+		}
+
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
+		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
+		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
+		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			var list = new List<T>();
+			if (!includeInactive && !activeInHierarchy) return list.ToArray();
+			list.AddRange(GetComponents<T>());
+			foreach (Transform child in transform.children) list.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
+			return list.ToArray();
+		}
+		public T GetComponentInParent<T>() { for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; } return default(T); }
+
+		public bool CompareTag(string t) { return tag == t; }
+
+		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
+		public void SendMessage(string method, object value, SendMessageOptions options)
+		{
+			bool found = false;
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour mb && !c.destroyed) found |= Host.Call(mb, method, value);
+			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + method + " has no receiver on " + name);
+		}
+		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>()) Host.Call(mb, method, value);
+		}
+
+		// Unity's GameObject.Find: active objects only, by name or by a path of names.
+		public static GameObject Find(string name)
+		{
+			if (name.Contains("/"))
+			{
+				string[] parts = name.Trim('/').Split('/');
+				foreach (GameObject root in Host.objects.Where(o => o.transform.parent == null && o.name == parts[0] && o.activeInHierarchy))
+				{
+					Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
+					if (parts.Length == 1) return root;
+					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				}
+				return null;
+			}
+			return Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { return Host.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray(); }
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class Component : Object
+	{
+		internal GameObject gameObjectRef;
+		public GameObject gameObject { get { return gameObjectRef; } }
+		public Transform transform { get { return gameObjectRef.transform; } }
+		public override string name { get { return gameObjectRef != null ? gameObjectRef.name : base.name; } set { if (gameObjectRef != null) gameObjectRef.name = value; else base.name = value; } }
+		public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
+		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
+		public Component GetComponent(string t) { return gameObject.GetComponent(t); }
+		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
+		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
+		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
+		public void SendMessage(string method) { gameObject.SendMessage(method); }
+		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
+		public void SendMessage(string method, object value, SendMessageOptions o) { gameObject.SendMessage(method, value, o); }
+		public void SendMessage(string method, SendMessageOptions o) { gameObject.SendMessage(method, o); }
+		public void BroadcastMessage(string method, object value = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(method, value, o); }
+		// Unity 4's shortcut properties.
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public GUIText guiText { get { return GetComponent<GUIText>(); } }
+		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public ConstantForce constantForce { get { return GetComponent<ConstantForce>(); } }
+	}
+
+	public class Behaviour : Component
+	{
+		bool enabled0 = true;
+		public bool enabled
+		{
+			get { return enabled0; }
+			set
+			{
+				if (enabled0 == value) return;
+				enabled0 = value;
+				if (this is MonoBehaviour mb && gameObject != null && gameObject.activeInHierarchy && Host.awakened.Contains(this))
+					Host.Call(mb, value ? "OnEnable" : "OnDisable", null);
+			}
+		}
+		public bool isActiveAndEnabled { get { return enabled0 && gameObject.activeInHierarchy; } }
+	}
+
+	public class Coroutine : YieldInstruction
+	{
+		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal MonoBehaviour owner;
+		internal object waitFor;
+		internal bool done;
+		internal int started = -1;
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal readonly List<Host.Invocation> invokes = new List<Host.Invocation>();
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
+		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
+		public Coroutine StartCoroutine(string method, object value) { return StartCoroutine((IEnumerator)Host.Invoke(this, method, value)); }
+		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
+		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines) if (c.stack.Contains(routine)) c.done = true; }
+		public void StopCoroutine(string method) { foreach (Coroutine c in coroutines) if (c.stack.Count > 0 && c.stack.Last().GetType().Name.Contains("<" + method + ">")) c.done = true; }
+		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
+
+		public void Invoke(string method, float time) { invokes.Add(new Host.Invocation { method = method, at = Time.time + time, repeat = -1 }); }
+		public void InvokeRepeating(string method, float time, float repeat) { invokes.Add(new Host.Invocation { method = method, at = Time.time + time, repeat = repeat }); }
+		public void CancelInvoke() { invokes.Clear(); }
+		public void CancelInvoke(string method) { invokes.RemoveAll(i => i.method == method); }
+		public bool IsInvoking(string method) { return invokes.Any(i => i.method == method); }
+		public bool IsInvoking() { return invokes.Count > 0; }
+		public static void print(object message) { Debug.Log(message); }
+		public bool useGUILayout = true;
+	}
+
+	public class YieldInstruction { }
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+	public class WaitForSecondsRealtime : CustomYieldInstruction
+	{
+		readonly float until;
+		public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
+		public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
+	}
+	public abstract class CustomYieldInstruction : IEnumerator
+	{
+		public abstract bool keepWaiting { get; }
+		public object Current { get { return null; } }
+		public bool MoveNext() { return keepWaiting; }
+		public void Reset() { }
+	}
+	public class WaitUntil : CustomYieldInstruction { readonly Func<bool> p; public WaitUntil(Func<bool> p) { this.p = p; } public override bool keepWaiting { get { return !p(); } } }
+	public class WaitWhile : CustomYieldInstruction { readonly Func<bool> p; public WaitWhile(Func<bool> p) { this.p = p; } public override bool keepWaiting { get { return p(); } } }
+
+	public class AsyncOperation : YieldInstruction
+	{
+		internal bool done0;
+		public bool allowSceneActivation = true;
+		public bool isDone { get { return done0; } }
+		public float progress { get { return done0 ? 1f : 0.9f; } }
+		public int priority;
+	}
+}
