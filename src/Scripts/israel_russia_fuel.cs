@@ -6,7 +6,7 @@ public class israel_russia_fuel : MonoBehaviour {
 	public GameObject needle;
 	public float angle;
 	
-	private israel_russia_plane planeScript;
+	private plane planeScript;
 	private float precent;
 	private bool SoundActive;
 	
@@ -14,7 +14,7 @@ public class israel_russia_fuel : MonoBehaviour {
 
 	void Start () 
     {
-		planeScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 		angle = 170;
 	}
 

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class israel_russia_gears : MonoBehaviour {
 	
-	israel_russia_plane PlaneScript;
+	plane PlaneScript;
 
 	
 	void Start () {
-		PlaneScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
+		PlaneScript = GameObject.Find("Cube").GetComponent<plane>();
 	}
 	
 	void pos1()

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class israel_russia_left : MonoBehaviour {
 	
-	israel_russia_plane planeScript;
+	plane planeScript;
 	public GameObject plane;
 
 	void Start () 
 	{
-		planeScript = GameObject.Find("Cube").gameObject.GetComponent<israel_russia_plane>();
+		planeScript = GameObject.Find("Cube").gameObject.GetComponent<plane>();
 	} 
 
 	void Update () 

@@ -16,7 +16,7 @@ public class israel_russia_logic : MonoBehaviour
 	public GameObject fire2;
 	public GameObject rain;
 	public GameObject weather;
-	public israel_russia_plane planeScript;
+	public plane planeScript;
 	public israel_russia_objlogic objScript;
 
 	float timerOverspeed;
@@ -114,7 +114,7 @@ public class israel_russia_logic : MonoBehaviour
 		timerFood = 1;
 		timerGears = 40;
 		passengars = 200;
-		planeScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 		objScript = GameObject.Find("Main Camera").GetComponent<israel_russia_objlogic>();
 		happyNum = 200;
 		sickNum = 0;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class israel_russia_objlogic : MonoBehaviour {
 
 	israel_russia_logic logicScript;
-	israel_russia_plane planeScript;
+	plane planeScript;
 	
 	public GameObject plane;
 	
@@ -13,7 +13,7 @@ public class israel_russia_objlogic : MonoBehaviour {
 	void Start () 
 	{
 		logicScript = GameObject.Find("Main Camera").GetComponent<israel_russia_logic>();
-		planeScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 		
 		objnum = PlayerPrefs.GetInt("obj", 1);
 	}

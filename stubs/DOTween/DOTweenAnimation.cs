@@ -18,7 +18,7 @@ namespace DG.Tweening
 		public bool isIndependentUpdate;
 		/// <summary>The end of a Scale.</summary>
 		public Vector3 endValueV3 = Vector3.one;
-		/// <summary>The end of a Fade (alpha of a CanvasGroup, an Image or a Text on this object).</summary>
+		/// <summary>The end of a Fade (alpha of the CanvasGroup, else the Image or Text, on this object).</summary>
 		public float endValueFloat;
 		/// <summary>The running tween, if any.</summary>
 		public Tween tween;
@@ -47,11 +47,9 @@ namespace DG.Tweening
 					break;
 				case DOTweenAnimationType.Fade:
 					CanvasGroup group = GetComponent<CanvasGroup>();
-					Image image = GetComponent<Image>();
-					Text text = GetComponent<Text>();
+					Graphic graphic = GetComponent<Graphic>();
 					if (group != null) t = group.DOFade(endValueFloat, duration);
-					else if (image != null) t = image.DOFade(endValueFloat, duration);
-					else if (text != null) t = text.DOFade(endValueFloat, duration);
+					else if (graphic != null) t = ShortcutExtensions.Fade(graphic, endValueFloat, duration);
 					break;
 			}
 			if (t == null) return null;

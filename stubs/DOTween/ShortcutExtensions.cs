@@ -21,13 +21,10 @@ namespace DG.Tweening
 		}
 
 		/// <summary>Fades the image's color alpha to endValue.</summary>
-		public static TweenerCore<float> DOFade(this Image target, float endValue, float duration)
-		{
-			return DOTween.To(FloatPlugin.instance, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration).SetTarget(target);
-		}
+		public static TweenerCore<float> DOFade(this Image target, float endValue, float duration) { return Fade(target, endValue, duration); }
 
-		/// <summary>Fades the text's color alpha to endValue.</summary>
-		internal static TweenerCore<float> DOFade(this Text target, float endValue, float duration)
+		/// <summary>Fades a graphic's (an Image's, a Text's) color alpha to endValue.</summary>
+		internal static TweenerCore<float> Fade(Graphic target, float endValue, float duration)
 		{
 			return DOTween.To(FloatPlugin.instance, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration).SetTarget(target);
 		}

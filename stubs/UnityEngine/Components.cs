@@ -36,10 +36,10 @@ namespace UnityEngine
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
-	/// <summary>Resources.Load reads the project's Assets/Resources folder (the host sets its path).</summary>
+	/// <summary>Resources.Load reads the game's Assets/Resources folder, copied beside the build.</summary>
 	public static class Resources
 	{
-		public static string root = "Assets/Resources";
+		public static string root = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources");
 		public static Object Load(string path) { return Load(path, typeof(TextAsset)); }
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type type)

@@ -9,8 +9,10 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parent0;
+		Quaternion localRotation0 = Quaternion.identity;
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		// Unity keeps rotations normalised: a zero quaternion becomes the identity.
+		public Quaternion localRotation { get { return localRotation0; } set { localRotation0 = Quaternion.Normalize(value); } }
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get { return parent0; } set { SetParent(value, true); } }

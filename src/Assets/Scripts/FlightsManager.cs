@@ -133,10 +133,11 @@ public class FlightsManager : MonoBehaviour
         currentFlightdestination = d;
     }
 
-    private bool StartNewFlight()
+    public bool StartNewFlight()
     {
         var newFlight = AvilableFlightIndex();
-        if (newFlight == -1)
+        if (newFlight == -1 || !TransportPlanesManager.instance.IsPlaneAtIndexAvailable(currentFlightPlaneIndex)
+            || !currentFlightPlane.CanFlyToDestinationByEnem((BuildingComunication.DESTINATION_ENUM)Enum.Parse(typeof(BuildingComunication.DESTINATION_ENUM), currentFlightdestination)))
         {
             return false;
         }

@@ -65,6 +65,7 @@ public class TransportPlane : MonoBehaviour
         planeSprite = sprite;
 		indexInOrder = inOrder;
         speed = _speed;
+        InitAvailableDestinations();
     }
     public int GetIndexInOrder(){
 		return indexInOrder;

@@ -286,10 +286,17 @@ public class TransportPlanesManager : MonoBehaviour
 
     private void AddPlaneToListOwnedIndex(int index)
     {
+        currentOwendPlaes = Mathf.Max(currentOwendPlaes, index + 1);
+        PlayerPrefs.SetInt(OWEND_PLANES_NUM, currentOwendPlaes);
+        InitPlanes();
     }
 
     private void RemovePlaneFromListOwnedIndex(int index)
     {
+        while (currentOwendPlaes > 0 && PlayerPrefs.GetInt((PLANE_OWNED + TRANSPORT_PLANE_INDEX) + (currentOwendPlaes - 1), 0) != 1)
+            currentOwendPlaes--;
+        PlayerPrefs.SetInt(OWEND_PLANES_NUM, currentOwendPlaes);
+        InitPlanes();
     }
 
     //returns true if plane has bought succesfully, false otherwise
@@ -303,6 +310,8 @@ public class TransportPlanesManager : MonoBehaviour
 
         if (PlayerPrefs.GetInt("money", 0) >= thisPlane.GetPrice())
         {
+            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money", 0) - thisPlane.GetPrice());
+
             PlayerPrefs.SetInt((PLANE_OWNED + TRANSPORT_PLANE_INDEX) + index.ToString(), 1);
 
             PlayerPrefs.SetString((TRANSPORT_PLANE_NAME + TRANSPORT_PLANE_INDEX) + index.ToString(), name);

@@ -3,15 +3,15 @@ using DG.Tweening;
 using System.Xml.Serialization;
 public class israel_russia_arrow : MonoBehaviour
 {
-    public israel_russia_plane planeScript;
-    public israel_russia_turb turbScript;
+    public plane planeScript;
+    public turbS turbScript;
     public GameObject plane;
     float height;
     // Use this for initialization
     void Start()
     {
-        planeScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
-        turbScript = GameObject.Find("Main Camera").GetComponent<israel_russia_turb>();
+        planeScript = GameObject.Find("Cube").GetComponent<plane>();
+        turbScript = GameObject.Find("Main Camera").GetComponent<turbS>();
         height = 45;
     }
 

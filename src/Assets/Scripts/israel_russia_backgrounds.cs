@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using System.Xml.Serialization;
 public class israel_russia_backgrounds : MonoBehaviour {
-    public israel_russia_plane planeScript;
+    public plane planeScript;
     public GameObject plane;
     public GameObject forground1;
     public GameObject forground2;
@@ -17,7 +17,7 @@ public class israel_russia_backgrounds : MonoBehaviour {
     bool forground2active = true;
   
 	void Start () {
-        planeScript = GameObject.Find("Cube").GetComponent<israel_russia_plane>();
+        planeScript = GameObject.Find("Cube").GetComponent<plane>();
 	}
 	
 	void Update () {

@@ -3,11 +3,11 @@ using DG.Tweening;
 using System.Xml.Serialization;
 public class israel_russia_bodyAnim : MonoBehaviour {
     public GameObject plane;
-    israel_russia_plane b747Script;
+    plane b747Script;
 
 	// Use this for initialization
 	void Start () {
-        b747Script = plane.GetComponent<israel_russia_plane>();
+        b747Script = plane.GetComponent<plane>();
 	}
     void pos1()
     {

@@ -6,10 +6,10 @@ public class israel_russia_citymove : MonoBehaviour {
     public GameObject endCity;
     public float startMove;
     public float endMove;
-    israel_russia_plane planeScript;
+    plane planeScript;
 	// Use this for initialization
 	void Start () {
-        planeScript = GetComponent<israel_russia_plane>();
+        planeScript = GetComponent<plane>();
 	}
    
 	// Update is called once per frame
