@@ -98,7 +98,8 @@ public static class Build
 		return c;
 	}
 
-	static bool IsAsset(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t) || t == typeof(Transform) || t == typeof(RectTransform); }
+	// Engine objects and components get a placeholder; the game's own scripts are wired by the scene.
+	static bool IsAsset(Type t) { return typeof(UnityEngine.Object).IsAssignableFrom(t) && (!typeof(MonoBehaviour).IsAssignableFrom(t) || t.Namespace == "UnityEngine.UI"); }
 
 	static object Placeholder(Type t, string name, Transform parent)
 	{

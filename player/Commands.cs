@@ -70,7 +70,7 @@ public class Commands
 			output.AppendLine("can't do that: " + e.Message);
 		}
 		PlayerPrefs.Flush();
-		foreach (var g in logs.GroupBy(l => l).Where(g => verbose || !g.Key.StartsWith("[")))
+		foreach (var g in logs.GroupBy(l => l).Where(g => verbose || !(g.Key.StartsWith("Flurry") || float.TryParse(g.Key, out _) || g.Key.StartsWith("Exception"))))
 			output.AppendLine("  log: " + g.Key + (g.Count() > 1 ? " (x" + g.Count() + ")" : ""));
 		return output.ToString();
 	}
@@ -88,6 +88,14 @@ public class Commands
 		GameObject go = GameObject.Find(name);
 		if (go == null) return "no " + name + " on screen\n";
 		Vector2 at;
+		if (Scenes.Holds.TryGetValue(go, out var hold))
+		{
+			hold.down();
+			Host.Run(Mathf.Max(seconds, Host.FrameTime));
+			hold.up();
+			Settle(0.25f);
+			return "";
+		}
 		if (go.GetComponent<GUIElement>() != null) at = go.GetComponent<GUIElement>().GetScreenRect().center;
 		else if (go.GetComponent<Collider>() != null && Camera.main != null) at = Camera.main.WorldToScreenPoint(go.GetComponent<Collider>().bounds.center);
 		else return name + " can't be touched\n";
@@ -113,7 +121,8 @@ public class Commands
 		var b = Control(name, out string why) as Button;
 		if (why != null) return why;
 		if (b == null) return name + " is not a button\n";
-		b.onClick.Invoke();
+		try { b.onClick.Invoke(); }
+		catch (Exception e) { e = e.InnerException ?? e; Host.errors.Add(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); Debug.LogException(e); }
 		Settle(0.25f);
 		return "";
 	}
@@ -152,6 +161,7 @@ public class Commands
 		s.AppendLine("scene: " + Application.loadedLevelName);
 		s.AppendLine("money: " + PlayerPrefs.GetInt("money") + "  hours: " + PlayerPrefs.GetFloat("time").ToString("0.##", CultureInfo.InvariantCulture));
 		var texts = UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.name + ": " + t.text.Replace("\n", " / ")).ToList();
+		texts.AddRange(UnityEngine.Object.FindObjectsOfType<TextMesh>().Where(t => !string.IsNullOrEmpty(t.text)).Select(t => t.name + ": " + t.text));
 		if (texts.Count > 0) s.AppendLine("texts: " + string.Join(" | ", texts));
 		if (GUI.labels.Count > 0) s.AppendLine("labels: " + string.Join(" | ", GUI.labels.Where(l => !string.IsNullOrEmpty(l)).Select(l => l.Replace("\n", " / "))));
 		var buttons = UnityEngine.Object.FindObjectsOfType<Selectable>().Select(b => b.name + (b.interactable ? "" : " (locked)") + (b is Slider sl ? "=" + sl.value.ToString("0.##", CultureInfo.InvariantCulture) : "")).ToList();
@@ -162,7 +172,8 @@ public class Commands
 		if (gui.Count > 0) s.AppendLine("gui buttons: " + string.Join(", ", gui));
 		string plane = Scenes.PlaneState();
 		if (plane != null) s.AppendLine(plane);
-		foreach (string e in Host.errors) s.AppendLine("error: " + string.Join(" ", e.Split('\n').Take(2)).Trim());
+		foreach (var e in Host.errors.GroupBy(e => string.Join(" ", e.Split('\n').Take(2)).Trim()))
+			s.AppendLine("error: " + e.Key + (e.Count() > 1 ? " (x" + e.Count() + ")" : ""));
 		Host.errors.Clear();
 		return s.ToString().TrimEnd();
 	}

@@ -87,7 +87,7 @@ public static partial class Scenes
 		tutorial.Popup2 = TutorialPopup("TutorialPopup2", can.transform, tutorial, 2, out tutorial.popUp2Windows);
 		SecondMapTutorial second = Build.Add<SecondMapTutorial>("SecondMapTutorial");
 		second.fingers = Enumerable.Range(0, 6).Select(i => Build.Obj("finger" + i, second.transform)).ToArray();
-		second.firstStageButtons = mainButtons;
+		second.firstStageButtons = new[] { mainButtons[7] }.Concat(mainButtons.Take(7)).ToArray(); // its first, left on, is Routes
 		mapTutorial2 tutorial2 = Build.Add<mapTutorial2>("mapTutorial2");
 		tutorial2.fingers = new GameObject[0];
 		tutorial2.firstStageButtons = mainButtons;
@@ -210,6 +210,8 @@ public static partial class Scenes
 		daily.glow = Build.Obj("glow", daily.panel.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
 		daily.glow.gameObject.SetActive(false);
 		daily.okButton = Build.Btn("DailyOkButton", daily.panel.transform, daily.OkButton).GetComponent<Image>();
+		Text[] dayTexts = daily.gifts.Select(g => Build.Txt("dayReward", g.transform)).ToArray();
+		daily.day1RewardText = dayTexts[0]; daily.day2RewardText = dayTexts[1]; daily.day3RewardText = dayTexts[2]; daily.day5RewardText = dayTexts[4]; daily.day6RewardText = dayTexts[5]; daily.day7RewardText = dayTexts[6];
 		daily.day1Reward = 100; daily.day2Reward = 200; daily.day3Reward = 300; daily.day5Reward = 500; daily.day6Reward = 600; daily.day7Reward = 1000;
 		Build.Fill(daily);
 
@@ -223,12 +225,8 @@ public static partial class Scenes
 		reward.ButtonsDisable = mainButtons;
 		reward.indiaRoutesButtons = new GameObject[0];
 		reward.ukRoutesButtons = new GameObject[0];
-		reward.indiaDisabled = Build.Obj("indiaDisabled", reward.transform);
-		reward.indiaActive = Build.Obj("indiaActive", reward.transform);
-		reward.indiaActive.SetActive(false);
-		reward.ukDisabled = Build.Obj("ukDisabled", reward.transform);
-		reward.ukActive = Build.Obj("ukActive", reward.transform);
-		reward.ukActive.SetActive(false);
+		anim.india = RewardPin<indiaTouch>("india", 2.4f, 0f, out reward.indiaActive, out reward.indiaDisabled, out reward.indiaCoolDownText);
+		anim.uk = RewardPin<ukTouch>("uk", -1.8f, 2.6f, out reward.ukActive, out reward.ukDisabled, out reward.ukCoolDownText);
 		Build.Fill(reward);
 
 		Build.Fill(Build.Add<pilotEnergy>("pilotEnergy"));
@@ -242,12 +240,6 @@ public static partial class Scenes
 		anim.russia = Pin<russiaTouch>("russia", 1.5f, 2.8f).gameObject;
 		anim.dubai = Pin<dubaiTouch>("dubai", 1.2f, 0.2f).gameObject;
 		anim.israel = Pin<israelTouch>("israel", 0.4f, 0.9f).gameObject;
-		anim.india = Build.Touchable("india", new Vector3(2.4f, 0f, 0));
-		anim.india.AddComponent<indiaTouch>();
-		anim.india.SetActive(false);
-		anim.uk = Build.Touchable("uk", new Vector3(-1.8f, 2.6f, 0));
-		anim.uk.AddComponent<ukTouch>();
-		anim.uk.SetActive(false);
 		anim.lines = Build.Obj("lines");
 		controlTower tower = Build.Add<controlTower>("controlTowerPlanes");
 		tower.planes = Enumerable.Range(0, 5).Select(i => Build.Obj("towerPlane" + i, tower.transform)).ToArray();
@@ -275,6 +267,22 @@ public static partial class Scenes
 		AirlineMap(can.transform);
 		foreach (Component c in new Component[] { map, routes, store, missions, tutorial, anim, second, skins })
 			Build.Fill(c);
+		routes.buttonChange = null; // empty in the scene: the highlighted route button, none yet
+	}
+
+	/// <summary>A reward route's pin (shown after the intro): the touchable city, on once the daily rewards unlock it, with its cooldown text; before, a greyed marker.</summary>
+	static GameObject RewardPin<T>(string name, float x, float y, out GameObject active, out GameObject disabled, out TextMesh cooldown) where T : MonoBehaviour
+	{
+		GameObject pin = Build.Obj(name + "Pin");
+		active = Build.Touchable(name, new Vector3(x, y, 0), pin.transform);
+		active.AddComponent<T>();
+		active.SetActive(false);
+		cooldown = Build.Obj(name + "Cooldown", active.transform).AddComponent<TextMesh>();
+		var pulse = cooldown.gameObject.AddComponent<DG.Tweening.DOTweenAnimation>();
+		pulse.animationType = DG.Tweening.DOTweenAnimationType.Scale; pulse.endValueV3 = new Vector3(1.2f, 1.2f, 1f); pulse.duration = 0.1f; pulse.loops = 2; pulse.loopType = DG.Tweening.LoopType.Yoyo;
+		disabled = Build.Obj(name + "Locked", pin.transform);
+		pin.SetActive(false);
+		return pin;
 	}
 
 	static Image TierCover(string name, Transform parent)
@@ -324,6 +332,4 @@ public static partial class Scenes
 		}
 		Build.Btn("SkinsDoneButton", parent, skins.done);
 	}
-
-	static void AirlineMap(Transform canvas) { }
 }

@@ -12,6 +12,7 @@ public static partial class Scenes
 		Host.RegisterScene("mainMenu", MainMenu);
 		Host.RegisterScene("map", Map);
 		Host.RegisterScene("colors", Colors);
+		RegisterFlights();
 	}
 
 	/// <summary>The objects that live across scenes, made once as the first scene makes them (their own Awake keeps them).</summary>
@@ -62,6 +63,10 @@ public static partial class Scenes
 	/// <summary>The plane's x, y and speed in a flight, for show.</summary>
 	public static string PlaneState()
 	{
-		return null;
+		plane p = plane.instance;
+		if (p == null || !p.gameObject.activeInHierarchy) return null;
+		Vector3 at = p.transform.position;
+		return string.Format(CultureInfo.InvariantCulture, "plane: x={0:0.0} y={1:0.00} speed={2:0} angle={3:0.0}{4}{5}", at.x, at.y, p.speed + p.speedAdd,
+			Mathf.DeltaAngle(0, p.transform.eulerAngles.z), p.crush ? " crashed" : "", p.Finish ? " finished" : "");
 	}
 }

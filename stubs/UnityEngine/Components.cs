@@ -59,7 +59,20 @@ namespace UnityEngine
 		public Material[] materials { get { return new[] { material }; } set { material = value[0]; } }
 		public int sortingOrder;
 		public string sortingLayerName = "Default";
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		// Seen by a camera: its position inside some camera's view.
+		public bool isVisible
+		{
+			get
+			{
+				if (!enabled || !gameObject.activeInHierarchy) return false;
+				foreach (Camera c in Camera.allCameras)
+				{
+					Vector3 v = c.WorldToViewportPoint(transform.position);
+					if (v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1) return true;
+				}
+				return false;
+			}
+		}
 	}
 	public class MeshRenderer : Renderer { }
 	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; public bool flipX, flipY; }

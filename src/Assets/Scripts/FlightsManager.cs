@@ -125,8 +125,7 @@ public class FlightsManager : MonoBehaviour
     }
     public void SetCurrentFlightPlaneIndex(int i)
     {
-        if(TransportPlanesManager.instance.IsPlaneAtIndexAvailable(i))
-            currentFlightPlaneIndex = i;
+        currentFlightPlaneIndex = i; //a busy plane is refused by StartNewFlight, not swapped for the last one picked
     }
     public void SetCurrentFlightDestination(string d)
     {

@@ -82,6 +82,7 @@ public class pilotEnergy : MonoBehaviour
                 else if(nowDate.Year != oldDate.Year)
                 {
                     PlayerPrefs.SetInt("energy",6);
+                    map.Energybars();
                 }
             }
             if(PlayerPrefs.GetInt("energy",0)==6)

@@ -1,0 +1,47 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The main menu through the player's commands: play (M1), leaderboard (M2), Facebook (M3), clouds and screenshot (M4).
+public class MenuTests
+{
+	[Fact]
+	public void M1_PlayOpensTheTakeoffTutorialFirstThenTheMap()
+	{
+		var p = new Play();
+		string first = p.Do("tap play\nwait 1");
+		Assert.True(first.Contains("'tutorialTakeoff'") || Application.loadedLevelName == "tutorialTakeoff", first);
+		p.Do("key Escape\nset takeofftutorial 1\ntap play\nwait 1");
+		Assert.Equal("map", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M2_LeaderAsksForTheLeaderboardAndIsNotSignedIn()
+	{
+		Assert.Contains("leaderboard: not signed in", new Play().Do("tap leader"));
+		Assert.Equal("mainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void M3_FacebookLoginIsRefusedAndTheMenuStaysLoggedOut()
+	{
+		var p = new Play();
+		Assert.Contains("not signed in to Facebook", p.Do("click FBLogin"));
+		Assert.NotNull(GameObject.Find("FBLogin"));
+		Assert.Null(GameObject.Find("FBName"));
+		Assert.Null(GameObject.Find("FBPicture"));
+	}
+
+	[Fact]
+	public void M4_CloudsDriftAndTheMenuTakesAScreenshot()
+	{
+		string shot = Path.Combine(Path.GetTempPath(), "1");
+		File.Delete(shot);
+		var p = new Play();
+		Assert.True(File.Exists(shot));
+		Material near = GameObject.Find("cloudLayer0").GetComponent<Renderer>().material;
+		float before = near.mainTextureOffset.x;
+		p.Do("wait 2");
+		Assert.Equal(before + 0.05f, near.mainTextureOffset.x, 3);
+	}
+}
