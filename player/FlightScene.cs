@@ -75,8 +75,8 @@ public static partial class Scenes
 		plane p = cube.AddComponent<plane>();
 		p.des = des;
 		p.wheelcolF = Wheel("wheelcolF", cube.transform, 0.7f);
-		p.wheelcolL = Wheel("wheelcolL", cube.transform, -0.4f);
-		p.wheelcolR = Wheel("wheelcolR", cube.transform, -0.5f);
+		p.wheelcolL = Wheel("wheelcolL", cube.transform, -0.1f);
+		p.wheelcolR = Wheel("wheelcolR", cube.transform, -0.15f);
 		p.planeBody = Build.Obj("planeBody", cube.transform, typeof(Animator));
 		p.planeCrashed = Build.Obj("planeCrashed", cube.transform);
 		p.planeCrashed.SetActive(false);

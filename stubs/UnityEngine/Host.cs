@@ -40,7 +40,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, scene and queued call (a fresh start of the game).</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+			foreach (GameObject go in objects.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); awakened.Clear(); started.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			pendingScene = null; pendingOperation = null; errors.Clear();
 			Time.Reset(); Input.ResetAll(); Application.loadedLevelName0 = "";

@@ -28,8 +28,8 @@ public class AirlineTests
 		Assert.Contains("buy A380 into slot 1: refused", p.Do("click BuyA380"));
 		Assert.Equal(before - 15000, Play.Money);
 
-		string o = Restart();
-		Assert.Contains("SellPlane0", o + Commands.Show());
+		Restart();
+		Assert.Contains("SellPlane0", Commands.Show());
 		Restart("click SellPlane0");
 		Assert.Equal(before - 15000 + 3000, Play.Money);
 		Assert.DoesNotContain("SellPlane0", Commands.Show());

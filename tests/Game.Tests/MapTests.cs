@@ -186,7 +186,7 @@ public class MapTests
 	{
 		var p = Map("time", 35f);
 		Assert.Equal(2, PlayerPrefs.GetInt("tier"));
-		Assert.Equal("Tier 2", Text("mapTierTxt"));
+		Assert.Contains("TIER 2 UNLOCKED", Text("newTierText"));
 		p.Do("wait 4");
 		Assert.True(On("RoutesCanvas"));
 		Assert.False(On("tier2Cover"));

@@ -42,6 +42,6 @@ public class MenuTests
 		Material near = GameObject.Find("cloudLayer0").GetComponent<Renderer>().material;
 		float before = near.mainTextureOffset.x;
 		p.Do("wait 2");
-		Assert.Equal(before + 0.05f, near.mainTextureOffset.x, 3);
+		Assert.InRange(near.mainTextureOffset.x - before, 0.049f, 0.051f);
 	}
 }

@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+// The flights, flown from the map with the player's commands through the flight scene's builder.
+public class FlightTests
+{
+	/// <summary>China–Japan from the map: Fly, the stair car leaves, throttle and nose up, cruise, descend with the gear down, touch down and stop.</summary>
+	public const string ChinaJapanToApproach = @"tap play
+wait 4
+tap china
+tap tokyo
+click FlyButton
+wait 7
+slide throttle 0.8
+wait 14
+hold left 1
+click Mic1
+wait 5
+click Gearsup
+wait 40
+slide throttle 0.58
+wait 136";
+
+	public static Play AfterTutorials(params object[] more)
+	{
+		var saved = new System.Collections.Generic.List<object> { "takeofftutorial", 1, "maptutorial", 1, "chinajapan", 1, "money", 1000, "eventDay", 1, "dayOfYear", System.DateTime.Now.DayOfYear, "changeYear", System.DateTime.Now.Year };
+		saved.AddRange(more);
+		return new Play(saved.ToArray());
+	}
+
+	[Fact]
+	public void ChinaJapanFlightLandsAndPaysMoneyHoursAndStars()
+	{
+		Play p = AfterTutorials();
+		p.Do(ChinaJapanToApproach);
+		Assert.Equal("china - japan", Application.loadedLevelName);
+		Assert.InRange(plane.instance.transform.position.x, 2900f, 3300f);
+		Assert.InRange(plane.instance.transform.position.y, 35f, 60f);
+		int before = Play.Money;
+		p.Do("slide throttle 0.42\nclick Gearsdown\nwait 70\nslide throttle 0\nwait 8");
+		Assert.True(plane.instance.Finish && !plane.instance.crush);
+		Assert.InRange(plane.instance.transform.position.x, PlayerPrefs.GetFloat("startrunway"), PlayerPrefs.GetFloat("endrunway"));
+		Assert.Equal(2.5f, PlayerPrefs.GetFloat("time"));
+		int happy = logicS.instance.happyNum;
+		Assert.Equal(before + (int)(happy * PlayerPrefs.GetFloat("moneyMulti")) + PlayerPrefs.GetInt("minmoney") + 100, Play.Money);
+		Assert.True(PlayerPrefs.GetInt("chinajapanstars") >= 2);
+		Assert.Equal(2, PlayerPrefs.GetInt("obj"));
+		p.Do("wait 5\nclick FinishOkButton\nwait 2");
+		Assert.Equal("map", Application.loadedLevelName);
+	}
+}
