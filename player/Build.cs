@@ -20,6 +20,15 @@ public static class Build
 		return go;
 	}
 
+	static GameObject prefabs;
+
+	/// <summary>A prefab: an asset that the code copies with Instantiate; it sits under an inactive holder so that it doesn't run itself.</summary>
+	public static GameObject Prefab(string name, params Type[] components)
+	{
+		if (prefabs == null) { prefabs = new GameObject("Prefabs"); prefabs.SetActive(false); }
+		return Obj(name, prefabs.transform, components);
+	}
+
 	public static T Add<T>(string name, Transform parent = null) where T : Component { return Obj(name, parent).AddComponent<T>(); }
 
 	public static GameObject Panel(string name, Transform parent, bool active)

@@ -106,11 +106,10 @@ public static partial class Scenes
 		time.plane = cube;
 		turbS turb = main.AddComponent<turbS>();
 		turb.plane = cube;
-		turb.turb1 = Build.Obj("turb1");
+		turb.turb1 = Build.Prefab("turb1");
 		BoxCollider turbBox = turb.turb1.AddComponent<BoxCollider>();
 		turbBox.size = new Vector3(60f, 30f, 10f);
 		turbBox.isTrigger = true;
-		turb.turb1.SetActive(false);
 		main.AddComponent<camera>().plane = cube;
 		backgrounds back = Build.Add<backgrounds>("backgrounds");
 		back.plane = cube;
@@ -120,10 +119,9 @@ public static partial class Scenes
 		arrowObj.AddComponent<arrow>();
 		Build.Obj("GearSpotlight");
 		Build.Obj("fuelNeedleRotate");
-		logic.birds = Build.Obj("birds", null, typeof(Rigidbody));
+		logic.birds = Build.Prefab("birds", typeof(Rigidbody));
 		logic.birds.AddComponent<birdsScript>().pos = Enumerable.Range(0, 5).Select(i => Build.Obj("birdPos" + i, logic.birds.transform)).ToArray();
 		logic.birds.GetComponent<Rigidbody>().useGravity = false;
-		logic.birds.SetActive(false);
 		logic.rain = Build.Obj("rain");
 		logic.rain.SetActive(false);
 

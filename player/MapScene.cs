@@ -242,7 +242,9 @@ public static partial class Scenes
 		anim.israel = Pin<israelTouch>("israel", 0.4f, 0.9f).gameObject;
 		anim.lines = Build.Obj("lines");
 		controlTower tower = Build.Add<controlTower>("controlTowerPlanes");
-		tower.planes = Enumerable.Range(0, 5).Select(i => Build.Obj("towerPlane" + i, tower.transform)).ToArray();
+		// A tower plane crosses the map; its clip ends with Donw, which removes it.
+		tower.planes = Enumerable.Range(0, 5).Select(i => Build.Prefab("towerPlane" + i, typeof(destroyPlane))).ToArray();
+		foreach (GameObject towerPlane in tower.planes) towerPlane.AddComponent<Animator>().AddClip("cross", 8f, (8f, "Donw"));
 		tower.gameObject.SetActive(false);
 		anim.controlTowerPlanes = tower.gameObject;
 

@@ -13,6 +13,7 @@ public static partial class Scenes
 		Host.RegisterScene("map", Map);
 		Host.RegisterScene("colors", Colors);
 		RegisterFlights();
+		RegisterTutorials();
 	}
 
 	/// <summary>The objects that live across scenes, made once as the first scene makes them (their own Awake keeps them).</summary>
