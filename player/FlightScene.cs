@@ -59,7 +59,7 @@ public static partial class Scenes
 		Crash("afterRunway", endrunway, endrunway + 2000f, 0f);
 		Build.Add<AudioSource>("source");
 		GameObject des = Build.Obj("des");
-		des.transform.position = new Vector3((startrunway + endrunway) / 2, 0, 0);
+		des.transform.position = new Vector3(startrunway, 0, 0); // the routes' fueldis is (startrunway + 600) / 2: a full tank at the start, empty 600 past des
 
 		// The plane.
 		GameObject cube = Build.Obj("Cube");
@@ -108,7 +108,7 @@ public static partial class Scenes
 		turb.plane = cube;
 		turb.turb1 = Build.Prefab("turb1");
 		BoxCollider turbBox = turb.turb1.AddComponent<BoxCollider>();
-		turbBox.size = new Vector3(60f, 30f, 10f);
+		turbBox.size = new Vector3(400f, 30f, 10f); // the zone reaches 200 either side of its centre: turbS calls it passed at centre + 200
 		turbBox.isTrigger = true;
 		main.AddComponent<camera>().plane = cube;
 		backgrounds back = Build.Add<backgrounds>("backgrounds");
@@ -199,6 +199,7 @@ public static partial class Scenes
 		// Pause, finish and continue panels.
 		logic.pausecan = Build.Panel("PauseCanvas", null, false);
 		logic.pauseobjtxt = Build.Txt("pauseObjective", logic.pausecan.transform);
+		logic.pauseobjmoneytxt = Build.Txt("pauseObjectiveCash", logic.pausecan.transform);
 		Build.Btn("ResumeButton", logic.pausecan.transform, logic.resumebutton);
 		Build.Btn("PauseRetryButton", logic.pausecan.transform, logic.retrybutton);
 		Build.Btn("PauseHomeButton", logic.pausecan.transform, logic.okbutton);

@@ -68,6 +68,8 @@ public static partial class Scenes
 		if (p == null || !p.gameObject.activeInHierarchy) return null;
 		Vector3 at = p.transform.position;
 		return string.Format(CultureInfo.InvariantCulture, "plane: x={0:0.0} y={1:0.00} speed={2:0} angle={3:0.0}{4}{5}", at.x, at.y, p.speed + p.speedAdd,
-			Mathf.DeltaAngle(0, p.transform.eulerAngles.z), p.crush ? " crashed" : "", p.Finish ? " finished" : "");
+			Mathf.DeltaAngle(0, p.transform.eulerAngles.z), p.crush ? " crashed" : "", p.Finish ? " finished" : "")
+			+ string.Concat(UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "rain" || t.name == "turb1(Clone)" || t.name == "birds(Clone)")
+				.Select(t => t.name == "rain" ? "\naround: rain" : string.Format(CultureInfo.InvariantCulture, "\naround: {0} at x={1:0} y={2:0.0}", t.name.Replace("(Clone)", ""), t.position.x, t.position.y)));
 	}
 }

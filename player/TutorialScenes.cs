@@ -45,7 +45,6 @@ public static partial class Scenes
 	/// takes the tutorial's own values (those NewTutorialTakeoff writes for the landing tutorial), as the map writes a route's.</summary>
 	static void TutorialTakeoff()
 	{
-		TutorialRoute("tutorialTakeoff");
 		Flight();
 		NewTutorialTakeoff tut = Build.Add<NewTutorialTakeoff>("NewTutorialTakeoff", GameObject.Find("FlyCanvas").transform);
 		tut.airplane = GameObject.Find("Cube");
@@ -112,6 +111,9 @@ public static partial class Scenes
 		Transform flycan = logic.flycan.transform;
 		FlighAngleTutorial angle = GameObject.Find("Cube").AddComponent<FlighAngleTutorial>();
 		angle.angleCounterLimit = angle.speedHighCounterLimit = angle.speedLowCounterLimit = 2;
+		// Overspeed brings the throttle back to this share of the plane's top speed (2000 here); the code's 0.8 would give 1600,
+		// still above the tutorial's maxspeed 1580, so the reminder would open again at once. 0.75 is the landing tutorial's own cruise.
+		angle.speedPrecent = 0.75f;
 		angle.AngleTooSteepPanel = Reminder("AngleTooSteepPanel", flycan, "The nose is too steep: the plane will stall.", "AngleContinue", angle.AngleContinue);
 		angle.SpeedHighPanel = Reminder("SpeedHighPanel", flycan, "Too fast: the engine overheats. Pull the throttle back.", "SpeedHighContinue", angle.SpeedHighContinue);
 		angle.SpeedLowPanel = Reminder("SpeedLowPanel", flycan, "Too slow: the plane will stall. Push the throttle up.", "SpeedLowContinue", angle.SpeedLowContinue);
@@ -144,44 +146,4 @@ public static partial class Scenes
 		return popup;
 	}
 
-	/// <summary>The takeoff tutorial's numbers: the values NewTutorialTakeoff.OkButton writes for the tutorial route (runway 6487–7027).</summary>
-	static void TutorialRoute(string level)
-	{
-		PlayerPrefs.SetInt("continueprice", 10);
-		PlayerPrefs.SetInt("minmoney", 75);
-		PlayerPrefs.SetFloat("divide", 4f);
-		PlayerPrefs.SetFloat("finalhight", 0.39f);
-		PlayerPrefs.SetFloat("gearsmoke", 2.5f);
-		PlayerPrefs.SetFloat("minspeed", 695f);
-		PlayerPrefs.SetFloat("maxspeed", 1580f);
-		PlayerPrefs.SetInt("passnum", 0);
-		PlayerPrefs.SetFloat("readytodec", 4900);
-		PlayerPrefs.SetFloat("radio1start", 1000);
-		PlayerPrefs.SetFloat("radio1end", 1500);
-		PlayerPrefs.SetFloat("radio2start", 5200);
-		PlayerPrefs.SetFloat("radio2end", 6300);
-		PlayerPrefs.SetInt("sickAfterRadio", 30);
-		PlayerPrefs.SetInt("great", 0);
-		PlayerPrefs.SetInt("ok", 0);
-		PlayerPrefs.SetFloat("flightTime", 0);
-		PlayerPrefs.SetFloat("moneyMulti", 1);
-		PlayerPrefs.SetFloat("foodStart", 2000);
-		PlayerPrefs.SetFloat("foodend", 3000);
-		PlayerPrefs.SetInt("sicknum", 4);
-		PlayerPrefs.SetFloat("startrunway", 6487);
-		PlayerPrefs.SetFloat("endrunway", 7027);
-		PlayerPrefs.SetInt("turbnum", 0);
-		foreach (int i in new[] { 1, 2, 3, 4 }) { PlayerPrefs.SetFloat("turb" + i + "start", 0); PlayerPrefs.SetFloat("turb" + i + "end", 0); }
-		PlayerPrefs.SetFloat("speed", 2500);
-		PlayerPrefs.SetFloat("fueldis", 3515);
-		PlayerPrefs.SetFloat("soundpitch", 0.005f);
-		PlayerPrefs.SetInt("speedadd", 5);
-		PlayerPrefs.SetFloat("speedmove", 8);
-		PlayerPrefs.SetFloat("backstartmove", 6088);
-		PlayerPrefs.SetFloat("backgroundlim", 8.3f);
-		PlayerPrefs.SetFloat("foregroundlim", 8.3f);
-		PlayerPrefs.SetFloat("citymove", 23);
-		PlayerPrefs.SetString("whatlevel", level);
-		PlayerPrefs.SetString("nameForStars", level);
-	}
 }

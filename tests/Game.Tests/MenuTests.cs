@@ -11,7 +11,8 @@ public class MenuTests
 		var p = new Play();
 		string first = p.Do("tap play\nwait 1");
 		Assert.True(first.Contains("'tutorialTakeoff'") || Application.loadedLevelName == "tutorialTakeoff", first);
-		p.Do("key Escape\nset takeofftutorial 1\ntap play\nwait 1");
+		p = new Play("takeofftutorial", 1);
+		p.Do("tap play\nwait 1");
 		Assert.Equal("map", Application.loadedLevelName);
 	}
 

@@ -744,7 +744,7 @@ public class logicS : MonoBehaviour
         }
         else if (s == "israel - dubai" || (s == "dubai - israel" && PlayerPrefs.GetInt("finishIsraelDubai", 0) != 1))
         {
-            PlayerPrefs.SetInt("finishisraelDubai", 1);
+            PlayerPrefs.SetInt("finishIsraelDubai", 1);
             AnalyticsManager.LogEvent("tutorial", new Dictionary<string, string>
                 {
                     {"tutorialStep", "42"}

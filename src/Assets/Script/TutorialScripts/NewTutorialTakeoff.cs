@@ -459,7 +459,7 @@ public class NewTutorialTakeoff : MonoBehaviour
             PlayerPrefs.SetInt("great", 0);
             PlayerPrefs.SetInt("ok", 0);
             PlayerPrefs.SetFloat("flightTime", 0);
-            PlayerPrefs.SetInt("moneyMulti", 1);
+            PlayerPrefs.SetFloat("moneyMulti", 1);
             PlayerPrefs.SetFloat("foodStart", 2000);
             PlayerPrefs.SetFloat("foodend", 3000);
             PlayerPrefs.SetInt("sicknum", 4);

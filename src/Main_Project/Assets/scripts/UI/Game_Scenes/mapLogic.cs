@@ -1243,7 +1243,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetFloat("radio1start", 1000f);
 					PlayerPrefs.SetFloat("radio1end", 1500f);
 					PlayerPrefs.SetFloat("radio2start", 9600f);
-					PlayerPrefs.SetFloat("radio2end", 9100f);
+					PlayerPrefs.SetFloat("radio2end", 10100f);
 					PlayerPrefs.SetInt("sickAfterRadio", 50);
 					PlayerPrefs.SetInt("great", 300);
 					PlayerPrefs.SetInt("ok", 100);

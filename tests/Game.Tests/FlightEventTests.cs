@@ -1,0 +1,171 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// F3–F6 through the player's commands: passengers, turbulence, tier-2 events, landing money and the continue panel.
+public class FlightEventTests
+{
+	const string Fly = "tap play\nwait 4\ntap china\ntap tokyo\nclick FlyButton";
+	/// <summary>The stair car leaves, throttle 0.8, the nose up 10° at x ≈ 290; the gear stays down.</summary>
+	const string Climb = "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 1";
+
+	static plane P { get { return plane.instance; } }
+	static logicS L { get { return logicS.instance; } }
+	static float X { get { return P.transform.position.x; } }
+	static float Y { get { return P.transform.position.y; } }
+	static bool On(string name) { return GameObject.Find(name) != null; }
+	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
+	static string Hint { get { return SickExplenationManager.instance.arrowBox.gameObject.activeSelf ? SickExplenationManager.instance.boxTxt.text : ""; } }
+
+	/// <summary>Lets a second pass at a time until the condition holds (a minute at most).</summary>
+	static void Until(Play p, System.Func<bool> done)
+	{
+		for (int i = 0; i < 60 && !done(); i++) p.Do("wait 1");
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void F3_MicInItsWindowLowFlightGearsDownAndFoodMakePassengersSickWithHints()
+	{
+		Play p = FlightTests.AfterTutorials();
+		p.Do(Fly + Climb);
+		Until(p, () => On("Mic1"));
+		Assert.InRange(X, 700f, 1000f);
+		p.Do("click Mic1");
+		Assert.False(On("Mic1"));
+		Until(p, () => Hint == "You are flying too low!");
+		Assert.True(Y < 40f && L.sickNum > 0);
+		Until(p, () => X > 1020f);
+		Assert.InRange(L.sickNum, 1, 14); // the radio's 15 (sickAfterRadio) are spared
+		Until(p, () => Hint == "You are flying with gears down!");
+		Assert.True(Y >= 40f);
+		Until(p, () => X > 1620f);
+		Assert.Equal("Food is being served, Fly steady.", Text("GreenstatusTxt"));
+		Assert.True(On("foodon") && !On("foodoff"));
+		int steady = L.sickNum;
+		p.Do("wait 3");
+		Assert.InRange(L.sickNum - steady, 0, 1); // at 10° only the gear's one in 3 s
+		steady = L.sickNum;
+		p.Do("hold left 1\nwait 3"); // 20°: the food and the steep climb each make one sick a second
+		Assert.True(L.sickNum - steady >= 4);
+		Assert.Equal(40, L.happyNum + L.sickNum);
+		Assert.Equal("0", Text("dead"));
+		Assert.Equal(L.sickNum.ToString(), Text("sick"));
+	}
+
+	[Fact]
+	public void F4_TurbulenceSpawnsAheadBeltsOnAndItsHitPushesThePlaneDown()
+	{
+		Play p = FlightTests.AfterTutorials("israeldubai", 1);
+		p.Do("tap play\nwait 4\ntap israel\ntap dubai\nclick FlyButton" + Climb + "\nwait 5\nclick Gearsup\nwait 40\nslide throttle 0.58\nwait 1");
+		turbS turb = Object.FindObjectOfType<turbS>();
+		Assert.True(Y >= 40f && turb.turb.name != "turb1(Clone)");
+		Assert.True(On("beltOff") && !On("beltOn"));
+		Until(p, () => turb.turb.name == "turb1(Clone)");
+		float at = turb.turb.transform.position.x;
+		Assert.InRange(at - X, 370f, 400f); // spawned 400 ahead, a second ago at most
+		Assert.InRange(at - 400f, 1200f, 1801f); // turb1start .. turb1end (and a frame)
+		Assert.Equal("Turbulence ahead, Evade!.", Text("GreenstatusTxt"));
+		Assert.True(turb.turbActive && On("beltOn") && !On("beltOff"));
+		Until(p, () => P.StartTurb1);
+		Assert.InRange(X, at - 205f, at + 200f); // the zone is 400 wide, the plane 2 long
+		float y = Y;
+		p.Do("wait 1");
+		Assert.True(P.gravity > 10f);
+		Assert.True(Y < y - 5f, "the hit pushes the plane down: " + y + " -> " + Y);
+	}
+
+	[Fact]
+	public void F5_TierTwoRainBirdsAndEngineFailure()
+	{
+		Play p = FlightTests.AfterTutorials("tier", 2, "time", 35f, "enginefail", 10, "birds", 5);
+		Random.InitState(5);
+		p.Do(Fly);
+		// each retry draws the weather and the engine failure again (a 1 in 4 rain, a 1 in 3 failure at 1000 .. radio2start)
+		var failAt = typeof(logicS).GetField("engineFailDistance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		var fails = typeof(logicS).GetField("EngineFail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		for (int i = 0; i < 100 && L.randomWeather != 1; i++) p.Do("click PauseButton\nclick PauseRetryButton");
+		Assert.Equal(1f, L.randomWeather);
+		Assert.True(P.rainning && On("rain"));
+		p.Do("wait 4\nslide throttle 0.8\nwait 1");
+		GameObject[] birds = Object.FindObjectsOfType<birdsScript>().Select(b => b.gameObject).Where(b => b.name == "birds(Clone)").ToArray();
+		Assert.Equal(2, birds.Length);
+		Assert.Equal(new[] { 3f, 4f }, birds.Select(b => Mathf.Round(b.transform.position.y)).OrderBy(v => v));
+		float bx = birds[0].transform.position.x;
+		p.Do("wait 2");
+		Assert.True(birds[0].transform.position.x > bx); // the flock flies on its push
+		Assert.Equal(0, PlayerPrefs.GetInt("birds"));
+
+		for (int i = 0; i < 300 && !((bool)fails.GetValue(L) && (float)failAt.GetValue(L) < 1300f && L.randomWeather != 1); i++)
+			p.Do("click PauseButton\nclick PauseRetryButton");
+		Assert.True((bool)fails.GetValue(L));
+		Assert.False(On("rain"));
+		p.Do(Climb.Replace("hold left 1", "hold left 1\nwait 5\nclick Gearsup"));
+		Until(p, () => L.RedstatusTxt.text == "Engine Failure!");
+		Assert.InRange(X, (float)failAt.GetValue(L), (float)failAt.GetValue(L) + 30f);
+		Assert.Equal(750f, P.maxspeed); // (speed 2000 - 500) / 2
+		Assert.Equal(750f, P.speed);
+		Assert.Equal(1f, P.throttle.value);
+		Assert.Equal(0, PlayerPrefs.GetInt("enginefail"));
+		p.Do("wait 5");
+		Assert.False(On("redPanel"));
+		Assert.False(P.crush);
+	}
+
+	[Fact]
+	public void F6_CrashOpensContinuePayRefusedThenPaidVideoAndNoThanksFinishes()
+	{
+		Play p = FlightTests.AfterTutorials("chinajapanstars", 3);
+		p.Do(Fly + Climb.Replace("hold left 1", "hold left 0.5") + "\nwait 22"); // too little nose up: down on the beach
+		Assert.True(P.crush && P.Finish && On("ContinueCanvas"));
+		int price = PlayerPrefs.GetInt("continueprice");
+		Assert.Equal(price.ToString(), Text("continuePrice"));
+		p.Do("set money " + (price - 1) + "\nclick PayButton");
+		Assert.True(On("ContinueCanvas") && P.crush);
+		Assert.Equal(price - 1, Play.Money);
+		p.Do("set money 1000\nclick PayButton");
+		Assert.False(On("ContinueCanvas"));
+		Assert.Equal(1000 - price, Play.Money);
+		Assert.True(!P.crush && !P.Finish && Y > 55f);
+		Assert.Equal("40", Text("happy"));
+		Until(p, () => P.Finish); // level at 0° it sinks into the sea
+		p.Do("click ContinueVideoButton");
+		Assert.True(!P.crush && !On("ContinueCanvas"));
+		Assert.Equal(1000 - price, Play.Money);
+		Until(p, () => P.Finish);
+		Assert.True(X > 1000f); // objective 1 done even so
+		p.Do("click NoThanksButton\nwait 5");
+		Assert.True(On("FinishCanvas") && On("RetryButton"));
+		Assert.Equal("CRASHED", L.texts[4].GetComponent<Text>().text);
+		Assert.True(L.texts[4].activeSelf);
+		Assert.Equal(1000 - price + PlayerPrefs.GetInt("minmoney") + 100, Play.Money); // 0 happy × multiplier + minimum + objective cash
+		Assert.Equal(3, PlayerPrefs.GetInt("chinajapanstars")); // a crash's one star doesn't lower the route's best
+		Assert.Equal(2, PlayerPrefs.GetInt("obj"));
+		Assert.Equal(150, PlayerPrefs.GetInt("objcash"));
+		Assert.Equal(0f, PlayerPrefs.GetFloat("time"));
+	}
+
+	// The rules these jobs rest on.
+
+	[Fact]
+	public void DubaiIsraelMarksItsTutorialStepOnce()
+	{
+		Play p = FlightTests.AfterTutorials("israeldubai", 1);
+		string crashAndHome = "tap play\nwait 4\ntap dubai\ntap israel\nclick FlyButton" + Climb.Replace("hold left 1", "hold left 0.5") + "\nwait 22\nclick NoThanksButton\nwait 5\nclick FinishOkButton\nwait 1";
+		p.game.verbose = true;
+		Assert.Contains("tutorialStep=42", p.Do(crashAndHome));
+		Assert.Equal(1, PlayerPrefs.GetInt("finishIsraelDubai"));
+		Assert.DoesNotContain("tutorialStep=42", p.Do(crashAndHome));
+		Assert.Equal("map", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void IsraelJapanSecondRadioWindowOpensBeforeTheRunway()
+	{
+		Play p = FlightTests.AfterTutorials("israeljapan", 1, "tier", 3, "time", 100f, "money", 100000);
+		p.Do("tap play\nwait 4\ntap israel\ntap tokyo\nclick FlyButton\nwait 1");
+		Assert.Equal("israel - japan", Application.loadedLevelName);
+		Assert.InRange(PlayerPrefs.GetFloat("radio2end"), PlayerPrefs.GetFloat("radio2start") + 1f, PlayerPrefs.GetFloat("startrunway"));
+	}
+}
