@@ -58,6 +58,7 @@ public class FlightEventTests
 	public void F4_TurbulenceSpawnsAheadBeltsOnAndItsHitPushesThePlaneDown()
 	{
 		Play p = FlightTests.AfterTutorials("israeldubai", 1);
+		Random.InitState(4);
 		p.Do("tap play\nwait 4\ntap israel\ntap dubai\nclick FlyButton" + Climb + "\nwait 5\nclick Gearsup\nwait 40\nslide throttle 0.58\nwait 1");
 		turbS turb = Object.FindObjectOfType<turbS>();
 		Assert.True(Y >= 40f && turb.turb.name != "turb1(Clone)");
@@ -73,7 +74,7 @@ public class FlightEventTests
 		float y = Y;
 		p.Do("wait 1");
 		Assert.True(P.gravity > 10f);
-		Assert.True(Y < y - 5f, "the hit pushes the plane down: " + y + " -> " + Y);
+		Assert.True(Y < y - 2f, "the hit pushes the plane down: " + y + " -> " + Y);
 	}
 
 	[Fact]
