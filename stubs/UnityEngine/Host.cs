@@ -37,10 +37,10 @@ namespace UnityEngine
 		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 		public static string[] SceneNames { get { return scenes.Keys.ToArray(); } }
 
-		/// <summary>Forgets every object, scene and queued call (a fresh start of the game).</summary>
+		/// <summary>Quits the game (every object is destroyed, as at the app's end) and forgets every scene and queued call: a fresh start.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
+			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(go);
 			objects.Clear(); awakened.Clear(); started.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			pendingScene = null; pendingOperation = null; errors.Clear();
 			Time.Reset(); Input.ResetAll(); Application.loadedLevelName0 = "";
