@@ -113,7 +113,20 @@ public class Commands
 		Selectable s = UnityEngine.Object.FindObjectsOfType<Selectable>().FirstOrDefault(b => b.name == name);
 		if (s == null) why = "no " + name + " on screen\n";
 		else if (!s.interactable) why = name + " is not interactable\n";
+		else if (Covered(s)) why = name + " is covered\n";
 		return why == null ? s : null;
+	}
+
+	/// <summary>A later sibling of the control or of a parent, drawn over it, takes the tap when its CanvasGroup blocks raycasts.</summary>
+	static bool Covered(Selectable s)
+	{
+		for (Transform t = s.transform; t.parent != null; t = t.parent)
+			for (int i = t.GetSiblingIndex() + 1; i < t.parent.childCount; i++)
+			{
+				CanvasGroup g = t.parent.GetChild(i).GetComponent<CanvasGroup>();
+				if (g != null && g.gameObject.activeInHierarchy && g.blocksRaycasts) return true;
+			}
+		return false;
 	}
 
 	string Click(string name)
@@ -164,7 +177,7 @@ public class Commands
 		texts.AddRange(UnityEngine.Object.FindObjectsOfType<TextMesh>().Where(t => !string.IsNullOrEmpty(t.text)).Select(t => t.name + ": " + t.text));
 		if (texts.Count > 0) s.AppendLine("texts: " + string.Join(" | ", texts));
 		if (GUI.labels.Count > 0) s.AppendLine("labels: " + string.Join(" | ", GUI.labels.Where(l => !string.IsNullOrEmpty(l)).Select(l => l.Replace("\n", " / "))));
-		var buttons = UnityEngine.Object.FindObjectsOfType<Selectable>().Select(b => b.name + (b.interactable ? "" : " (locked)") + (b is Slider sl ? "=" + sl.value.ToString("0.##", CultureInfo.InvariantCulture) : "")).ToList();
+		var buttons = UnityEngine.Object.FindObjectsOfType<Selectable>().Select(b => b.name + (b.interactable && !Covered(b) ? "" : " (locked)") + (b is Slider sl ? "=" + sl.value.ToString("0.##", CultureInfo.InvariantCulture) : "")).ToList();
 		if (buttons.Count > 0) s.AppendLine("buttons: " + string.Join(", ", buttons));
 		var pins = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.gameObject.layer == Build.TouchLayer).Select(c => c.name).ToList();
 		if (pins.Count > 0) s.AppendLine("touch: " + string.Join(", ", pins));

@@ -114,9 +114,14 @@ public static partial class Scenes
 		routes.buttonsMoney = new GameObject[28];
 		routes.priceTexts = new Text[28];
 		routes.starsArray = new routesScript.starsStruct[28];
+		routes.tier2Buttons = Build.Obj("tier2Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+		routes.tier3Buttons = Build.Obj("tier3Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+		routes.tier4Buttons = Build.Obj("tier4Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+		// Tier 1 has routes 0-2, tier 2 3-8, tier 3 9-18, tier 4 the rest (the tiers mapLogic logs); a tier's cover lies over its buttons.
 		for (int i = 0; i < 28; i++)
 		{
-			routes.routsButtons[i] = Build.Btn("Buy" + RouteBuyers[i], routeCan.transform, Call(routes, RouteBuyers[i]));
+			Transform tier = i < 3 ? routeCan.transform : i < 9 ? routes.tier2Buttons.transform : i < 19 ? routes.tier3Buttons.transform : routes.tier4Buttons.transform;
+			routes.routsButtons[i] = Build.Btn("Buy" + RouteBuyers[i], tier, Call(routes, RouteBuyers[i]));
 			routes.buttonsMoney[i] = Build.Obj("price" + RouteBuyers[i], routes.routsButtons[i].transform);
 			routes.priceTexts[i] = Build.Txt("priceText" + RouteBuyers[i], routes.buttonsMoney[i].transform);
 			routes.starsArray[i].stars = Enumerable.Range(1, 3).Select(s => Build.Obj("star" + s, routes.routsButtons[i].transform)).ToArray();
@@ -127,9 +132,6 @@ public static partial class Scenes
 		routes.confirmBuyPanelMoneyText = Build.Txt("confirmPrice", routes.confirmBuyPanel.transform);
 		routes.yesButton = Build.Btn("YesButton", routes.confirmBuyPanel.transform, routes.yes2buy);
 		Build.Btn("NoButton", routes.confirmBuyPanel.transform, routes.no2buy);
-		routes.tier2Buttons = Build.Obj("tier2Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-		routes.tier3Buttons = Build.Obj("tier3Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-		routes.tier4Buttons = Build.Obj("tier4Buttons", routeCan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
 
 		// The coin store.
 		GameObject storeCan = Window("StoreCanvas", null);

@@ -53,7 +53,7 @@ public class MapTests
 	[Fact]
 	public void P3_ARouteIsBoughtThroughTheConfirmPanelAndWithoutTheMoneyTheStoreOpens()
 	{
-		var p = Map("money", 3000);
+		var p = Map("money", 3000, "tier", 2);
 		p.Do("click RoutesButton\nclick BuyFranceRussia");
 		Assert.Equal("2500", Text("confirmPrice"));
 		p.Do("click YesButton");
@@ -191,6 +191,9 @@ public class MapTests
 		Assert.True(On("RoutesCanvas"));
 		Assert.False(On("tier2Cover"));
 		Assert.True(On("tier3Cover"));
+		Assert.Contains("BuyIsraelChina is covered", p.Do("click BuyIsraelChina"));
+		p.Do("click BuyIsraelRussia");
+		Assert.True(On("ConfirmBuyPanel"));
 	}
 
 	[Fact]
