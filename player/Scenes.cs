@@ -67,8 +67,9 @@ public static partial class Scenes
 		plane p = plane.instance;
 		if (p == null || !p.gameObject.activeInHierarchy) return null;
 		Vector3 at = p.transform.position;
-		return string.Format(CultureInfo.InvariantCulture, "plane: x={0:0.0} y={1:0.00} speed={2:0} angle={3:0.0}{4}{5}", at.x, at.y, p.speed + p.speedAdd,
-			Mathf.DeltaAngle(0, p.transform.eulerAngles.z), p.crush ? " crashed" : "", p.Finish ? " finished" : "")
+		Texture paint = p.GetComponent<changePlaneColor>()?.planeParts[0].GetComponent<Renderer>().material.mainTexture;
+		return string.Format(CultureInfo.InvariantCulture, "plane: x={0:0.0} y={1:0.00} speed={2:0} angle={3:0.0} colour={6}{4}{5}", at.x, at.y, p.speed + p.speedAdd,
+			Mathf.DeltaAngle(0, p.transform.eulerAngles.z), p.crush ? " crashed" : "", p.Finish ? " finished" : "", paint != null ? paint.name : "none")
 			+ string.Concat(UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "rain" || t.name == "turb1(Clone)" || t.name == "birds(Clone)")
 				.Select(t => t.name == "rain" ? "\naround: rain" : string.Format(CultureInfo.InvariantCulture, "\naround: {0} at x={1:0} y={2:0.0}", t.name.Replace("(Clone)", ""), t.position.x, t.position.y)));
 	}

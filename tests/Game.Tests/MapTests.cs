@@ -222,6 +222,8 @@ public class MapTests
 		p.Do("click ColorsButton\nclick ColorRoyal\nclick SkinsDoneButton");
 		Assert.Equal("royal", PlayerPrefs.GetString("color"));
 		Assert.Equal("map", Application.loadedLevelName);
+		p.Do("wait 4\ntap china\ntap tokyo\nclick FlyButton\nwait 3");
+		Assert.Contains("colour=royal", p.Show());
 	}
 
 	[Fact]
