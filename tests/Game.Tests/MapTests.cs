@@ -110,6 +110,23 @@ public class MapTests
 	}
 
 	[Fact]
+	public void APaidStarterPackGivesItsCoinsUnlocksRedAndIsNoLongerOffered()
+	{
+		var p = Map();
+		p.Do("click SkinsButton\nclick ColorRed");
+		Assert.Equal("", PlayerPrefs.GetString("color"));
+		p.Do("click SkinsDoneButton\nclick StoreButton");
+		Prime31.IAP.testPurchasesSucceed = true;
+		try { p.Do("click Pack1Button"); }
+		finally { Prime31.IAP.testPurchasesSucceed = false; }
+		Assert.Equal(55000, Play.Money);
+		Assert.Equal(1, PlayerPrefs.GetInt("pack1Finish"));
+		Assert.False(On("Pack1Button"));
+		p.Do("key Escape\nclick SkinsButton\nclick ColorRed");
+		Assert.Equal("red", PlayerPrefs.GetString("color"));
+	}
+
+	[Fact]
 	public void P6_TheStoreVideoPaysOnceThenShowsItsCooldownAndTheAdButtonShowsAnAd()
 	{
 		var p = Map();
