@@ -9,8 +9,8 @@ public class MenuTests
 	public void M1_PlayOpensTheTakeoffTutorialFirstThenTheMap()
 	{
 		var p = new Play();
-		string first = p.Do("tap play\nwait 1");
-		Assert.True(first.Contains("'tutorialTakeoff'") || Application.loadedLevelName == "tutorialTakeoff", first);
+		p.Do("tap play\nwait 1");
+		Assert.Equal("tutorialTakeoff", Application.loadedLevelName);
 		p = new Play("takeofftutorial", 1);
 		p.Do("tap play\nwait 1");
 		Assert.Equal("map", Application.loadedLevelName);
