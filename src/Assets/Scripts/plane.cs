@@ -4,14 +4,12 @@ public class plane : MonoBehaviour {
 	public static plane instance;
 
 	public float speed;
-	public float tourqe;
 	public float height;
 	public float gravity;
 	public float randomGrav;
 	float randomNoGears;
 
 	float yCrashVal;
-	float realSpeed;
 	float YspeedPre;
 	float YspeedNow;
 
@@ -108,7 +106,6 @@ public class plane : MonoBehaviour {
 
 		speed = 0;
 		gravity = 2.5f;
-		tourqe = 2;
 		crush = false;
 		GetComponent<AudioSource>().pitch = 0.5f;
 		GetComponent<AudioSource>().dopplerLevel = 0;
@@ -189,72 +186,31 @@ public class plane : MonoBehaviour {
 		}
 
 	}
+	// a crash on a ground object: the wreck rests at its height
+	void CrashOn(float y)
+	{
+		print("crash");
+		planeBody.SetActive(false);
+		planeCrashed.SetActive(true);
+		crush = true;
+		if (!deadSound)
+		{
+			AudioSource.PlayClipAtPoint(screams, transform.position);
+			deadSound = true;
+		}
+		yCrashVal = y;
+	}
+
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.name == "Daylight Water")
+		string name = col.gameObject.name;
+		if (name == "runwayTakeoff" || name == "runwayLanding")
 		{
-			print("dead");
-			planeBody.SetActive(false);
-			planeCrashed.SetActive(true);
-			crush = true;
-			if (!deadSound)
-			{
-				AudioSource.PlayClipAtPoint(screams, transform.position);
-				deadSound = true;
-			}
-			yCrashVal = -0.2f;
+			CrashOn(0);
 		}
-		if (col.gameObject.name == "runwayTakeoff")
+		if (name == "Daylight Water" || name == "afterRunway" || name == "beach" || name == "beforeRunway")
 		{
-			print("crash");
-			planeBody.SetActive(false);
-			planeCrashed.SetActive(true);
-			crush = true;
-			if (!deadSound)
-			{
-				AudioSource.PlayClipAtPoint(screams, transform.position);
-				deadSound = true;
-			}
-			yCrashVal = 0;
-		}
-		if (col.gameObject.name == "runwayLanding")
-		{
-			print("crash");
-			planeBody.SetActive(false);
-			planeCrashed.SetActive(true);
-			crush = true;
-			if (!deadSound)
-			{
-				AudioSource.PlayClipAtPoint(screams, transform.position);
-				deadSound = true;
-			}
-			yCrashVal = 0;
-		}
-		if (col.gameObject.name == "afterRunway" || col.gameObject.name == "beach")
-		{
-			print("crash");
-			planeBody.SetActive(false);
-			planeCrashed.SetActive(true);
-			crush = true;
-			if (!deadSound)
-			{
-				AudioSource.PlayClipAtPoint(screams, transform.position);
-				deadSound = true;
-			}
-			yCrashVal = -0.2f;
-		}
-		if (col.gameObject.name == "beforeRunway")
-		{
-			print("crash");
-			planeBody.SetActive(false);
-			planeCrashed.SetActive(true);
-			crush = true;
-			if (!deadSound)
-			{
-				AudioSource.PlayClipAtPoint(screams, transform.position);
-				deadSound = true;
-			}
-			yCrashVal = -0.2f;
+			CrashOn(-0.2f);
 		}
 
 		if (col.gameObject.name == "turb1(Clone)")
