@@ -52,7 +52,6 @@ public static class Build
 		GameObject go = Obj(name, parent, typeof(RectTransform));
 		go.AddComponent<Image>();
 		Button b = go.AddComponent<Button>();
-		b.targetGraphic = go.GetComponent<Image>();
 		if (onClick != null) b.onClick.AddListener(onClick);
 		return b;
 	}

@@ -35,7 +35,6 @@ namespace DG.Tweening
 			foreach (Tween t in tweens.ToArray())
 			{
 				if (t.sequence != null || !t.IsActive()) { tweens.Remove(t); continue; }
-				if (!t.playing) continue;
 				t.Step(t.independent ? Time.unscaledDeltaTime : Time.deltaTime);
 				if (!t.IsActive()) tweens.Remove(t);
 			}
@@ -99,15 +98,11 @@ namespace DG.Tweening
 		internal int loops = 1, completedLoops;
 		internal LoopType loopType;
 		internal Ease ease = DOTween.defaultEaseType;
-		internal bool independent, playing = true, started, killed, complete;
+		internal bool independent, started, killed, complete;
 		internal Sequence sequence;
 		internal TweenCallback onComplete;
 
 		public bool IsActive() { return !killed && !complete; }
-		public bool IsPlaying() { return IsActive() && playing; }
-		public bool IsComplete() { return complete; }
-		public void Play() { playing = true; }
-		public void Pause() { playing = false; }
 
 		/// <summary>Jumps to the end, calls OnComplete and ends the tween.</summary>
 		public void Complete()

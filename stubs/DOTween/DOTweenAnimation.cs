@@ -27,7 +27,6 @@ namespace DG.Tweening
 		public void DOPlay()
 		{
 			if (tween == null || !tween.IsActive()) tween = Create();
-			if (tween != null) tween.Play();
 		}
 
 		/// <summary>Kills the tween where it is.</summary>

@@ -6,22 +6,14 @@ namespace GoogleMobileAds.Api
 {
 	public class AdRequest
 	{
-		public List<string> TestDevices { get; private set; }
-
-		AdRequest(Builder b) { TestDevices = new List<string>(b.testDevices); }
-
 		public class Builder
 		{
-			internal readonly List<string> testDevices = new List<string>();
-
-			public Builder AddTestDevice(string deviceId) { testDevices.Add(deviceId); return this; }
-			public AdRequest Build() { return new AdRequest(this); }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
 
 		public int Width { get; private set; }
 		public int Height { get; private set; }
@@ -31,7 +23,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
-		public string Message { get; set; }
 	}
 
 	/// <summary>A custom native ad has loaded (none ever does here).</summary>

@@ -56,7 +56,6 @@ namespace GoogleMobileAds.Api
 
 		RewardBasedVideoAd() { }
 
-		public void LoadAd(AdRequest request) { LoadAd(request, null); }
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{

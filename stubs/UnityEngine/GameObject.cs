@@ -46,7 +46,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelf0; } }
 		public bool activeInHierarchy { get { return !destroyed && activeSelf0 && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -70,10 +69,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -85,7 +81,6 @@ namespace UnityEngine
 		}
 		public T GetComponentInParent<T>() { for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; } return default(T); }
 
-		public bool CompareTag(string t) { return tag == t; }
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
@@ -96,10 +91,6 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour mb && !c.destroyed) found |= Host.Call(mb, method, value);
 			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + method + " has no receiver on " + name);
-		}
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (MonoBehaviour mb in GetComponentsInChildren<MonoBehaviour>()) Host.Call(mb, method, value);
 		}
 
 		// Unity's GameObject.Find: active objects only, by name or by a path of names.
@@ -118,9 +109,7 @@ namespace UnityEngine
 			}
 			return Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { return Host.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray(); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -133,30 +122,14 @@ namespace UnityEngine
 		public override string name { get { return gameObjectRef != null ? gameObjectRef.name : base.name; } set { if (gameObjectRef != null) gameObjectRef.name = value; else base.name = value; } }
 		public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return gameObject.GetComponent(t); }
-		public Component GetComponent(string t) { return gameObject.GetComponent(t); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 		public void SendMessage(string method) { gameObject.SendMessage(method); }
 		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions o) { gameObject.SendMessage(method, value, o); }
 		public void SendMessage(string method, SendMessageOptions o) { gameObject.SendMessage(method, o); }
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) { gameObject.BroadcastMessage(method, value, o); }
-		// Unity 4's shortcut properties.
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public ConstantForce constantForce { get { return GetComponent<ConstantForce>(); } }
 	}
 
 	public class Behaviour : Component
@@ -173,7 +146,6 @@ namespace UnityEngine
 					Host.Call(mb, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabled0 && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine : YieldInstruction
@@ -188,52 +160,19 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal readonly List<Host.Invocation> invokes = new List<Host.Invocation>();
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
-		public Coroutine StartCoroutine(string method, object value) { return StartCoroutine((IEnumerator)Host.Invoke(this, method, value)); }
-		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines) if (c.stack.Contains(routine)) c.done = true; }
-		public void StopCoroutine(string method) { foreach (Coroutine c in coroutines) if (c.stack.Count > 0 && c.stack.Last().GetType().Name.Contains("<" + method + ">")) c.done = true; }
-		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 
-		public void Invoke(string method, float time) { invokes.Add(new Host.Invocation { method = method, at = Time.time + time, repeat = -1 }); }
-		public void InvokeRepeating(string method, float time, float repeat) { invokes.Add(new Host.Invocation { method = method, at = Time.time + time, repeat = repeat }); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public void CancelInvoke(string method) { invokes.RemoveAll(i => i.method == method); }
-		public bool IsInvoking(string method) { return invokes.Any(i => i.method == method); }
-		public bool IsInvoking() { return invokes.Count > 0; }
 		public static void print(object message) { Debug.Log(message); }
-		public bool useGUILayout = true;
 	}
 
 	public class YieldInstruction { }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly float until;
-		public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
-	}
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
-	public class WaitUntil : CustomYieldInstruction { readonly Func<bool> p; public WaitUntil(Func<bool> p) { this.p = p; } public override bool keepWaiting { get { return !p(); } } }
-	public class WaitWhile : CustomYieldInstruction { readonly Func<bool> p; public WaitWhile(Func<bool> p) { this.p = p; } public override bool keepWaiting { get { return p(); } } }
 
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool done0;
-		public bool allowSceneActivation = true;
 		public bool isDone { get { return done0; } }
-		public float progress { get { return done0 ? 1f : 0.9f; } }
-		public int priority;
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the scene table, scene loads, the frame loop (Start, FixedUpdate, Update,
-// coroutines, Invoke, LateUpdate, OnGUI, end of frame, Destroy), and messages found by reflection. A host program drives it.
+// coroutines, LateUpdate, OnGUI, end of frame, Destroy), and messages found by reflection. A host program drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,16 +26,10 @@ namespace UnityEngine
 
 		/// <summary>Raised once a frame after Update and the coroutines (DOTween's tweens run here).</summary>
 		public static event Action Frame;
-		/// <summary>Raised each fixed step after FixedUpdate (the physics runs here).</summary>
-		public static event Action FixedStep;
 		/// <summary>Errors and exceptions that the game's code raised, as Unity's console would show them.</summary>
 		public static readonly List<string> errors = new List<string>();
 
-		internal class Invocation { public string method; public float at, repeat; }
-
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
-		public static string[] SceneNames { get { return scenes.Keys.ToArray(); } }
 
 		/// <summary>Quits the game (every object is destroyed, as at the app's end) and forgets every scene and queued call: a fresh start.</summary>
 		public static void Reset()
@@ -44,7 +38,7 @@ namespace UnityEngine
 			objects.Clear(); awakened.Clear(); started.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			pendingScene = null; pendingOperation = null; errors.Clear();
 			Time.Reset(); Input.ResetAll(); Application.loadedLevelName0 = "";
-			Frame = null; FixedStep = null;
+			Frame = null;
 		}
 
 		/// <summary>Loads a scene now: all but DontDestroyOnLoad objects go, the scene's builder makes the new ones, then they wake.</summary>
@@ -58,7 +52,6 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToArray()) DestroyNow(go);
 			toDestroy.RemoveAll(p => p.Key.destroyed);
 			Application.loadedLevelName0 = name;
-			Time.levelLoadTime = Time.time;
 			int before = objects.Count;
 			building = true;
 			try { build(); }
@@ -89,17 +82,10 @@ namespace UnityEngine
 				fixedTime -= Time.fixedDeltaTime;
 				Time.inFixed = true;
 				foreach (MonoBehaviour mb in Live()) Call(mb, "FixedUpdate", null);
-				try { Physics.Step(); FixedStep?.Invoke(); } catch (Exception e) { Report(e); }
+				try { Physics.Step(); } catch (Exception e) { Report(e); }
 				Time.inFixed = false;
 			}
 			foreach (MonoBehaviour mb in Live()) Call(mb, "Update", null);
-			foreach (MonoBehaviour mb in behaviours.ToArray())
-				foreach (Invocation inv in mb.invokes.ToArray())
-					if (!mb.destroyed && Time.time >= inv.at)
-					{
-						if (inv.repeat < 0) mb.invokes.Remove(inv); else inv.at += Math.Max(inv.repeat, 0.0001f);
-						Call(mb, inv.method, null);
-					}
 			RunCoroutines(false);
 			Animator.Tick();
 			try { Frame?.Invoke(); } catch (Exception e) { Report(e); }
@@ -216,18 +202,13 @@ namespace UnityEngine
 		/// <summary>Calls the method as a Unity message: a missing one is skipped, an IEnumerator result runs as a coroutine.</summary>
 		public static bool Call(MonoBehaviour mb, string name, object arg)
 		{
-			if (Find(mb.GetType(), name) == null) return false;
-			object r = Invoke(mb, name, arg);
+			MethodInfo m = Find(mb.GetType(), name);
+			if (m == null) return false;
+			object r;
+			try { r = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+			catch (TargetInvocationException ex) { Report(ex.InnerException); return true; }
 			if (r is IEnumerator e && !mb.destroyed) StartCoroutine(mb, e);
 			return true;
-		}
-
-		internal static object Invoke(MonoBehaviour mb, string name, object arg)
-		{
-			MethodInfo m = Find(mb.GetType(), name);
-			if (m == null) { Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called."); return null; }
-			try { return m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-			catch (TargetInvocationException e) { Report(e.InnerException); return null; }
 		}
 
 		internal static void Report(Exception e)

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics: Rigidbody and ConstantForce integrated each fixed step, box colliders as boxes,
-// triggers (OnTriggerEnter/Exit on both sides), solid colliders that hold a body out of another, and Physics.Raycast.
+// triggers (OnTriggerEnter on both sides), solid colliders that hold a body out of another, and Physics.Raycast.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,41 +7,18 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum RigidbodyConstraints { None = 0, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112, FreezeAll = 126 }
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
 
 	public class Rigidbody : Component
 	{
 		public float mass = 1f, drag, angularDrag = 0.05f;
 		public Vector3 velocity, angularVelocity;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+		public bool useGravity = true, isKinematic, freezeRotation;
 		public RigidbodyConstraints constraints;
-		public RigidbodyInterpolation interpolation;
-		public CollisionDetectionMode collisionDetectionMode;
-		public Vector3 centerOfMass;
 		internal Vector3 force, torque;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			if (mode == ForceMode.Force) force += f;
-			else if (mode == ForceMode.Acceleration) force += f * mass;
-			else if (mode == ForceMode.Impulse) velocity += f / mass;
-			else velocity += f;
-		}
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.rotation * f); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.rotation * f, mode); }
-		public void AddTorque(Vector3 t) { torque += t; }
-		public void AddTorque(Vector3 t, ForceMode mode) { if (mode == ForceMode.Force) torque += t; else angularVelocity += t; }
-		public void AddTorque(float x, float y, float z) { AddTorque(new Vector3(x, y, z)); }
-		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.rotation * t); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
-		public bool IsSleeping() { return false; }
+		public void AddForce(float x, float y, float z) { force += new Vector3(x, y, z); }
+		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
 	}
 
 	public class ConstantForce : Behaviour
@@ -52,7 +29,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
-		public PhysicMaterial material;
 		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
@@ -74,20 +50,11 @@ namespace UnityEngine
 			}
 		}
 	}
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		public override Bounds bounds { get { float r = radius * Mathf.Max(transform.lossyScale.x, transform.lossyScale.y); return new Bounds(transform.TransformPoint(center), Vector3.one * r * 2); } }
-	}
-	public class MeshCollider : BoxCollider { public bool convex; }
-	public class CapsuleCollider : BoxCollider { public float radius, height; }
 
 	public struct Bounds
 	{
 		public Vector3 center, size;
 		public Bounds(Vector3 c, Vector3 s) { center = c; size = s; }
-		public Vector3 extents { get { return size / 2; } }
 		public Vector3 min { get { return center - size / 2; } }
 		public Vector3 max { get { return center + size / 2; } }
 		public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z; }
@@ -107,16 +74,6 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-	}
-
-	public class Collision
-	{
-		public Collider collider;
-		public Vector3 relativeVelocity;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
@@ -173,31 +130,20 @@ namespace UnityEngine
 					if (push.y > 0 && v.y < 0 || push.y < 0 && v.y > 0) v.y = 0;
 					if (push.x > 0 && v.x < 0 || push.x < 0 && v.x > 0) v.x = 0;
 					body.velocity = v;
-					if (!touching.Contains((a, b))) { Send(a, b, "OnCollisionEnter", true); }
-					now.Add((a, b));
 				}
 			foreach (var pair in now)
-				if (!touching.Contains(pair) && (pair.Item1.isTrigger || pair.Item2.isTrigger)) Send(pair.Item1, pair.Item2, "OnTriggerEnter", false);
-			foreach (var pair in touching)
-				if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed)
-					Send(pair.Item1, pair.Item2, pair.Item1.isTrigger || pair.Item2.isTrigger ? "OnTriggerExit" : "OnCollisionExit", !(pair.Item1.isTrigger || pair.Item2.isTrigger));
+				if (!touching.Contains(pair)) { Enter(pair.Item1, pair.Item2); Enter(pair.Item2, pair.Item1); }
 			touching.Clear();
 			touching.UnionWith(now);
 		}
 
-		static void Send(Collider a, Collider b, string message, bool collision)
-		{
-			SendTo(a, b, message, collision);
-			SendTo(b, a, message, collision);
-		}
-
-		static void SendTo(Collider self, Collider other, string message, bool collision)
+		// OnTriggerEnter goes to the collider's object and to its rigidbody's, as in Unity.
+		static void Enter(Collider self, Collider other)
 		{
 			if (self.destroyed || !self.gameObject.activeInHierarchy) return;
-			object arg = collision ? new Collision { collider = other, relativeVelocity = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero } : (object)other;
-			self.gameObject.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+			self.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
 			Rigidbody rb = self.attachedRigidbody;
-			if (rb != null && rb.gameObject != self.gameObject && !rb.destroyed) rb.gameObject.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+			if (rb != null && rb.gameObject != self.gameObject && !rb.destroyed) rb.gameObject.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
@@ -218,12 +164,6 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray, out RaycastHit _, maxDistance); }
 		public static bool Raycast(Vector3 origin, Vector3 dir, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, dir), out hit, maxDistance); }
 		public static bool Raycast(Vector3 origin, Vector3 dir, float maxDistance) { return Raycast(new Ray(origin, dir), out RaycastHit _, maxDistance); }
-		public static RaycastHit[] RaycastAll(Ray ray)
-		{
-			var hits = new List<RaycastHit>();
-			foreach (Collider c in Live()) if (RayBox(ray, c.bounds, out float d)) hits.Add(new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) });
-			return hits.OrderBy(h => h.distance).ToArray();
-		}
 
 		static bool RayBox(Ray r, Bounds b, out float dist)
 		{

@@ -10,22 +10,16 @@ namespace UnityEngine
 	public static class Time
 	{
 		static float time0, unscaled0, delta0;
-		internal static float levelLoadTime;
 		internal static bool inFixed;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static float maximumDeltaTime = 0.3333f;
 		public static int frameCount;
 		public static float time { get { return time0; } }
-		public static float fixedTime { get { return time0; } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : delta0; } }
-		public static float smoothDeltaTime { get { return delta0; } }
 		public static float unscaledDeltaTime { get { return Host.FrameTime; } }
 		public static float unscaledTime { get { return unscaled0; } }
-		public static float realtimeSinceStartup { get { return unscaled0; } }
-		public static float timeSinceLevelLoad { get { return time0 - levelLoadTime; } }
 		internal static void BeginFrame(float dt) { unscaled0 += dt; delta0 = dt * timeScale; time0 += delta0; }
-		internal static void Reset() { time0 = unscaled0 = delta0 = levelLoadTime = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
+		internal static void Reset() { time0 = unscaled0 = delta0 = 0; timeScale = 1; fixedDeltaTime = 0.02f; frameCount = 0; }
 	}
 
 	public enum LogType { Error, Assert, Warning, Log, Exception }
@@ -37,44 +31,23 @@ namespace UnityEngine
 		static void Write(LogType t, object m) { Logged?.Invoke(t, m == null ? "Null" : m.ToString()); }
 		public static void Log(object m) { Write(LogType.Log, m); }
 		public static void Log(object m, Object context) { Write(LogType.Log, m); }
-		public static void LogFormat(string f, params object[] a) { Write(LogType.Log, string.Format(f, a)); }
-		public static void LogWarning(object m) { Write(LogType.Warning, m); }
-		public static void LogWarning(object m, Object context) { Write(LogType.Warning, m); }
 		public static void LogError(object m) { Write(LogType.Error, m); }
 		public static void LogError(object m, Object context) { Write(LogType.Error, m); }
-		public static void LogErrorFormat(string f, params object[] a) { Write(LogType.Error, string.Format(f, a)); }
 		public static void LogException(Exception e) { Write(LogType.Exception, e.ToString()); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
-		public static bool isDebugBuild { get { return true; } }
 	}
 
-	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxPlayer }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
 		internal static string loadedLevelName0 = "";
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 		public static string loadedLevelName { get { return loadedLevelName0; } }
-		public static int loadedLevel { get { return Array.IndexOf(Host.SceneNames, loadedLevelName0); } }
 		public static void LoadLevel(string name) { Host.RequestLoad(name); }
-		public static void LoadLevel(int index) { Host.RequestLoad(Host.SceneNames[index]); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLoad(Host.SceneNames[index]); }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isMobilePlatform { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
 		public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.path)); } }
 		public static string dataPath { get { return persistentDataPath; } }
-		public static string version { get { return "1.0"; } }
 		public static bool quitRequested;
 		public static void Quit() { quitRequested = true; PlayerPrefs.Flush(); }
-		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 		/// <summary>Writes a blank image file, as the screen would be captured (there is no renderer).</summary>
 		public static void CaptureScreenshot(string file)
 		{
@@ -131,23 +104,11 @@ namespace UnityEngine
 		public static string GetString(string key) { return Get(key, ""); }
 		public static string GetString(string key, string def) { return Get(key, def); }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { dirty |= values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); dirty = true; }
-		public static void Save() { Flush(); }
 	}
 }
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene { public string name; public int buildIndex; }
-	public enum LoadSceneMode { Single, Additive }
-	public static class SceneManager
-	{
-		public static Scene GetActiveScene() { return new Scene { name = Application.loadedLevelName, buildIndex = Application.loadedLevel }; }
-		public static void LoadScene(string name) { Application.LoadLevel(name); }
-		public static void LoadScene(int index) { Application.LoadLevel(index); }
-		public static void LoadScene(string name, LoadSceneMode mode) { Application.LoadLevel(name); }
-		public static AsyncOperation LoadSceneAsync(string name) { return Application.LoadLevelAsync(name); }
-		public static AsyncOperation LoadSceneAsync(int index) { return Application.LoadLevelAsync(index); }
-	}
+	// Only the namespace is used (FlighAngleTutorial's using line).
+	public static class SceneManager { }
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position; Quaternion rot = rotation;
@@ -29,8 +28,6 @@ namespace UnityEngine
 			p?.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
-		public void SetAsLastSibling() { if (parent0 != null) { parent0.children.Remove(this); parent0.children.Add(this); } }
-		public void SetAsFirstSibling() { if (parent0 != null) { parent0.children.Remove(this); parent0.children.Insert(0, this); } }
 		public int GetSiblingIndex() { return parent0 == null ? 0 : parent0.children.IndexOf(this); }
 		public Transform Find(string path)
 		{
@@ -42,9 +39,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parent0) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
 
 		public Vector3 lossyScale { get { return parent0 == null ? localScale : Vector3.Scale(parent0.lossyScale, localScale); } }
 		public Vector3 position
@@ -60,8 +54,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -69,13 +61,7 @@ namespace UnityEngine
 			Vector3 s = lossyScale, l = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Translate(Vector3 d) { Translate(d, Space.Self); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space s) { Translate(new Vector3(x, y, z), s); }
-		public void Translate(Vector3 d, Space s) { position += s == Space.Self ? TransformDirection(d) : d; }
 		public void Rotate(Vector3 e) { Rotate(e, Space.Self); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 		public void Rotate(float x, float y, float z, Space s) { Rotate(new Vector3(x, y, z), s); }
@@ -89,12 +75,6 @@ namespace UnityEngine
 		{
 			if (s == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 target) { LookAt(target, Vector3.up); }
