@@ -83,8 +83,8 @@ public static partial class Scenes
 		tutorial.firstStageButtons = mainButtons;
 		tutorial.fingers = Enumerable.Range(0, 7).Select(i => Build.Obj("finger" + i, can.transform)).ToArray();
 		foreach (GameObject f in tutorial.fingers) f.SetActive(false);
-		tutorial.Popup1 = TutorialPopup("TutorialPopup1", can.transform, tutorial, 3, out tutorial.popUp1Windows);
-		tutorial.Popup2 = TutorialPopup("TutorialPopup2", can.transform, tutorial, 2, out tutorial.popUp2Windows);
+		tutorial.Popup1 = Popup("TutorialPopup1", can.transform, new[] { "tutorial 1/3", "tutorial 2/3", "tutorial 3/3" }, tutorial.NextSection, tutorial.BackSection, tutorial.Done, null, out tutorial.popUp1Windows);
+		tutorial.Popup2 = Popup("TutorialPopup2", can.transform, new[] { "tutorial 1/2", "tutorial 2/2" }, tutorial.NextSection, tutorial.BackSection, tutorial.Done, null, out tutorial.popUp2Windows);
 		SecondMapTutorial second = Build.Add<SecondMapTutorial>("SecondMapTutorial");
 		second.fingers = Enumerable.Range(0, 6).Select(i => Build.Obj("finger" + i, second.transform)).ToArray();
 		second.firstStageButtons = new[] { mainButtons[7] }.Concat(mainButtons.Take(7)).ToArray(); // its first, left on, is Routes
@@ -293,23 +293,6 @@ public static partial class Scenes
 	{
 		GameObject go = Build.Obj(name, parent, typeof(RectTransform), typeof(Image), typeof(CanvasGroup));
 		return go.GetComponent<Image>();
-	}
-
-	/// <summary>A tutorial popup of a few windows, each with its next/back/done buttons wired to mapTutorial.</summary>
-	static GameObject TutorialPopup(string name, Transform parent, mapTutorial tutorial, int count, out GameObject[] windows)
-	{
-		GameObject popup = Window(name, parent);
-		var ws = Enumerable.Range(1, count).Select(i => Window(name + "Window" + i, popup.transform, i == 1)).ToArray();
-		for (int i = 0; i < count; i++)
-		{
-			Build.Txt("tutorialText", ws[i].transform, "tutorial " + (i + 1) + "/" + count);
-			int next = i + 1, back = i - 1;
-			if (next < count) Build.Btn("TutorialNext", ws[i].transform, () => tutorial.NextSection(ws[next]));
-			if (back >= 0) Build.Btn("TutorialBack", ws[i].transform, () => tutorial.BackSection(ws[back]));
-			if (next == count) Build.Btn("TutorialDone", ws[i].transform, () => tutorial.Done(popup));
-		}
-		windows = ws;
-		return popup;
 	}
 
 	static void Colors()

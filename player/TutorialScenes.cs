@@ -41,8 +41,7 @@ public static partial class Scenes
 		new[] { "Well done: the plane is stopping." },
 	};
 
-	/// <summary>The takeoff tutorial, the first flight of a new player: nothing writes its numbers before playTouch loads it, so it
-	/// takes the tutorial's own values (those NewTutorialTakeoff writes for the landing tutorial), as the map writes a route's.</summary>
+	/// <summary>The takeoff tutorial, the first flight of a new player (playTouch writes its numbers before loading it).</summary>
 	static void TutorialTakeoff()
 	{
 		Flight();

@@ -16,12 +16,6 @@ public class LeaderboardManager : MonoBehaviour {
 		DontDestroyOnLoad (gameObject);
 	}
 
-	void Start () {
-		Social.localUser.Authenticate ((bool success) => {
-			Debug.Log ("Leaderboard sign in: " + success);
-		});
-	}
-
 	public void OnPostScore (long score) {
 		Social.ReportScore (score, LEADERBOARD_ID, (bool success) => {
 			Debug.Log ("Leaderboard score " + score + " posted: " + success);
