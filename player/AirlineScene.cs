@@ -27,9 +27,12 @@ public static partial class Scenes
 		SetField(planes, "planeSprites", AirlinePlanes.Select(p => new Sprite { name = p }).ToArray());
 		SetField(planes, "planeSpeeds", new[] { 1f, 0.95f, 0.9f, 0.85f, 0.8f, 0.75f, 0.7f, 0.7f, 0.6f, 0.6f, 0.55f });
 		FlightsManager flights = Build.Add<FlightsManager>("FlightsManager");
-		GameObject prefabs = Build.Obj("AirlinePrefabs"); // assets, not in the scene: their clones are
-		prefabs.SetActive(false);
-		SetField(flights, "mapPlanesPrefabs", AirlinePlanes.Select(p => Build.Txt("MapPlane" + p, prefabs.transform, p + " in flight").gameObject).ToArray());
+		SetField(flights, "mapPlanesPrefabs", AirlinePlanes.Select(p =>
+		{
+			GameObject mapPlane = Build.Prefab("MapPlane" + p, typeof(RectTransform), typeof(Text));
+			mapPlane.GetComponent<Text>().text = p + " in flight";
+			return mapPlane;
+		}).ToArray());
 		NameGenerator names = Build.Add<NameGenerator>("NameGenerator");
 		Sprite pilotSprite = new Sprite { name = "pilot" };
 

@@ -85,18 +85,13 @@ public static partial class Scenes
 		GameObject help = Build.Btn("HelpButton", tut.transform, tut.OpenHelp).gameObject;
 		help.SetActive(false);
 		foreach (GameObject wheel in new[] { p.gearF, p.gearR, p.gearL }) wheel.SetActive(false);
-		Set(tut, "gearsButton", gears.GetComponent<Image>());
-		Set(tut, "gearsButtonToDisable", gearPanel.GetComponent<Image>());
-		Set(tut, "gearsSound", new AudioClip { name = "gearsSound" });
-		Set(tut, "wheelF", p.gearF); Set(tut, "wheelR", p.gearR); Set(tut, "wheelL", p.gearL);
-		Set(tut, "wheelFCol", p.wheelcolF); Set(tut, "wheelRCol", p.wheelcolR); Set(tut, "wheelLCol", p.wheelcolL);
-		Set(tut, "helpButton", help);
+		SetField(tut, "gearsButton", gears.GetComponent<Image>());
+		SetField(tut, "gearsButtonToDisable", gearPanel.GetComponent<Image>());
+		SetField(tut, "gearsSound", new AudioClip { name = "gearsSound" });
+		SetField(tut, "wheelF", p.gearF); SetField(tut, "wheelR", p.gearR); SetField(tut, "wheelL", p.gearL);
+		SetField(tut, "wheelFCol", p.wheelcolF); SetField(tut, "wheelRCol", p.wheelcolR); SetField(tut, "wheelLCol", p.wheelcolL);
+		SetField(tut, "helpButton", help);
 		TutorialCommon(tut.OkButton);
-	}
-
-	static void Set(object o, string field, object value)
-	{
-		o.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(o, value);
 	}
 
 	/// <summary>What both tutorials share: the finish panel's OK goes on through the tutorial, and FlighAngleTutorial on the plane
