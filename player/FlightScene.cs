@@ -65,7 +65,7 @@ public static partial class Scenes
 		GameObject cube = Build.Obj("Cube");
 		cube.transform.position = new Vector3(10f, 0.35f, 0);
 		Rigidbody body = cube.AddComponent<Rigidbody>();
-		body.mass = 1f; body.drag = 1f; body.useGravity = false; body.freezeRotation = true;
+		body.mass = 2f; body.drag = 1f; body.useGravity = false; body.freezeRotation = true;
 		body.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation;
 		cube.AddComponent<ConstantForce>();
 		cube.AddComponent<AudioSource>().clip = new AudioClip { name = "engine" };

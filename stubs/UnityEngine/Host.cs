@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float FrameTime = 1f / 60f;
+		/// <summary>A frame's time: 1/Application.targetFrameRate once the game has set one, else 1/60 s, as Unity on a phone.</summary>
+		public static float FrameTime { get { return Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 60f; } }
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly HashSet<Component> awakened = new HashSet<Component>();
 		static readonly HashSet<Component> started = new HashSet<Component>();
@@ -37,7 +38,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(go);
 			objects.Clear(); awakened.Clear(); started.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
 			pendingScene = null; pendingOperation = null; errors.Clear();
-			Time.Reset(); Input.ResetAll(); Application.loadedLevelName0 = "";
+			Time.Reset(); Input.ResetAll(); Application.loadedLevelName0 = ""; Application.targetFrameRate = -1;
 			Frame = null;
 		}
 
@@ -69,7 +70,7 @@ namespace UnityEngine
 			return pendingOperation = new AsyncOperation();
 		}
 
-		/// <summary>Runs one frame of game time (1/60 s times Time.timeScale).</summary>
+		/// <summary>Runs one frame of game time (FrameTime times Time.timeScale).</summary>
 		public static void Step()
 		{
 			Time.BeginFrame(FrameTime);
