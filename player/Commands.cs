@@ -40,7 +40,6 @@ public class Commands
 
 	public string Run(string line)
 	{
-		logs.Clear();
 		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return "";
 		var output = new StringBuilder();
@@ -72,6 +71,7 @@ public class Commands
 		PlayerPrefs.Flush();
 		foreach (var g in logs.GroupBy(l => l).Where(g => verbose || !(g.Key.StartsWith("Flurry") || float.TryParse(g.Key, out _) || g.Key.StartsWith("Exception"))))
 			output.AppendLine("  log: " + g.Key + (g.Count() > 1 ? " (x" + g.Count() + ")" : ""));
+		logs.Clear();
 		return output.ToString();
 	}
 

@@ -27,6 +27,7 @@ public class MenuTests
 	public void M3_FacebookLoginIsRefusedAndTheMenuStaysLoggedOut()
 	{
 		var p = new Play();
+		Assert.Contains("log: FB not logged in", p.Do("show"));
 		Assert.Contains("not signed in to Facebook", p.Do("click FBLogin"));
 		Assert.NotNull(GameObject.Find("FBLogin"));
 		Assert.Null(GameObject.Find("FBName"));
