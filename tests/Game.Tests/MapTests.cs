@@ -76,9 +76,9 @@ public class MapTests
 		Assert.Equal("", Text("FlightCostText"));
 		p.Do("click OriginButton\nclick CityRussia\nclick DestinationButton\nclick CityFrance");
 		Assert.Equal("Russia", Text("originCity"));
-		string fly = p.Do("click FlyButton\nwait 1");
+		p.Do("click FlyButton\nwait 1");
 		Assert.Equal(4970, Play.Money);
-		Assert.True(fly.Contains("'russia - france'") || Application.loadedLevelName == "russia - france", fly);
+		Assert.Equal("russia - france", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -173,8 +173,8 @@ public class MapTests
 		Assert.False(On("uk"));
 		p.Do("tap india");
 		Assert.True(On("IndiaPopup"));
-		string fly = p.Do("click IndiaFlyButton\nwait 1");
-		Assert.True(fly.Contains("'india - indonezia - reward'") || Application.loadedLevelName == "india - indonezia - reward", fly);
+		p.Do("click IndiaFlyButton\nwait 1");
+		Assert.Equal("india - indonezia - reward", Application.loadedLevelName);
 		p = Map("indiaIndoneziaUnlock", 1, "indiaCoolDate", DateTime.Now.AddMinutes(10).ToBinary().ToString());
 		p.Do("tap india");
 		Assert.False(On("IndiaPopup"));
@@ -190,8 +190,8 @@ public class MapTests
 		Assert.Equal("Ready", Text("cooldown1"));
 		Assert.Equal("25.0/70", Text("hoursToUnlock2"));
 		Assert.Contains("special_2 was not paid", p.Do("click Mission2"));
-		string fly = p.Do("click Mission1\nwait 1");
-		Assert.True(fly.Contains("'russia - israel - special'") || Application.loadedLevelName == "russia - israel - special", fly);
+		p.Do("click Mission1\nwait 1");
+		Assert.Equal("russia - israel - special", Application.loadedLevelName);
 		p = Map("time", 25f, "missioncooldown0", PlayerPrefs.GetString("missioncooldown0"));
 		p.Do("click MissionsButton\nclick Mission1");
 		Assert.StartsWith("COOLDOWN:", Text("cooldown1"));
