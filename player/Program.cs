@@ -21,7 +21,7 @@ public static class Program
 		string line;
 		while ((line = input.ReadLine()) != null)
 		{
-			if (line.Trim() == "quit" || UnityEngine.Application.quitRequested) break;
+			if (line.Trim() == "quit") break;
 			if (script != null && line.Trim().Length > 0) Console.WriteLine("> " + line.Trim());
 			Console.Write(game.Run(line));
 		}

@@ -55,13 +55,6 @@ namespace DG.Tweening
 			return hit.Length;
 		}
 
-		public static int KillAll(bool complete = false)
-		{
-			Tween[] all = tweens.Where(t => t.IsActive() && t.sequence == null).ToArray();
-			foreach (Tween t in all) t.Kill(complete);
-			return all.Length;
-		}
-
 		public static TweenerCore<float> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration) { return To(FloatPlugin.instance, getter, setter, endValue, duration); }
 		public static TweenerCore<Vector2> To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration) { return To(Vector2Plugin.instance, getter, setter, endValue, duration); }
 		public static TweenerCore<Vector3> To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) { return To(Vector3Plugin.instance, getter, setter, endValue, duration); }

@@ -14,11 +14,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdSize
 	{
-
-		public int Width { get; private set; }
-		public int Height { get; private set; }
-
-		public AdSize(int width, int height) { Width = width; Height = height; }
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs
@@ -31,7 +26,5 @@ namespace GoogleMobileAds.Api
 	/// <summary>What a rewarded video gives when it has been watched.</summary>
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-		public double Amount { get; set; }
 	}
 }

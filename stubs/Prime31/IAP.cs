@@ -33,8 +33,6 @@ namespace Prime31
 
 		public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler) { Purchase(productId, completionHandler); }
 
-		public static void purchaseNonconsumableProduct(string productId, Action<bool, string> completionHandler) { Purchase(productId, completionHandler); }
-
 		static void Purchase(string productId, Action<bool, string> completionHandler)
 		{
 			if (testPurchasesSucceed) completionHandler?.Invoke(true, null);

@@ -46,8 +46,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { material = value[0]; } }
 		// Seen by a camera: its position inside some camera's view.
 		public bool isVisible
 		{

@@ -45,9 +45,6 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Host.RequestLoad(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLoad(name); }
 		public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.path)); } }
-		public static string dataPath { get { return persistentDataPath; } }
-		public static bool quitRequested;
-		public static void Quit() { quitRequested = true; PlayerPrefs.Flush(); }
 		/// <summary>Writes a blank image file, as the screen would be captured (there is no renderer).</summary>
 		public static void CaptureScreenshot(string file)
 		{
