@@ -184,6 +184,9 @@ public static partial class Scenes
 		atc.atcButton = Build.Btn("ATCButton", flycan.transform, atc.ShowMessege);
 		atc.atcButton.gameObject.SetActive(false);
 		TargetAltitudeController target = Build.Add<TargetAltitudeController>("TargetAltitudeController", flycan.transform);
+		target.green = Color.green; target.greenIsh = new Color(0.5f, 1f, 0f);
+		target.yellow = new Color(1f, 1f, 0f); target.yellowIsh = new Color(1f, 0.5f, 0f);
+		target.red = Color.red; target.redIsh = new Color(1f, 0.25f, 0f);
 		foreach (string marker in new[] { "cruising", "approach", "landing", "final" })
 			typeof(TargetAltitudeController).GetField(marker).SetValue(target, Build.Obj(marker, null, typeof(MeshRenderer)));
 		Build.Add<DistancePlane>("DistancePlane", flycan.transform).UIPlane = Build.Obj("UIPlane", flycan.transform, typeof(RectTransform), typeof(Image)).GetComponent<Image>();

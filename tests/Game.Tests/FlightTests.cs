@@ -4,7 +4,7 @@ using Xunit;
 // The flights, flown from the map with the player's commands through the flight scene's builder.
 public class FlightTests
 {
-	/// <summary>China–Japan from the map: Fly, the stair car leaves, throttle and nose up, cruise, descend with the gear down, touch down and stop.</summary>
+	/// <summary>China–Japan from the map: Fly, the stair car leaves, throttle and a 6° nose, the first radio, level at the 45 marker to the descent.</summary>
 	public const string ChinaJapanToApproach = @"tap play
 wait 4
 tap china
@@ -13,13 +13,14 @@ click FlyButton
 wait 7
 slide throttle 0.8
 wait 14
-hold left 1
-click Mic1
+hold left 0.6
 wait 5
 click Gearsup
-wait 40
-slide throttle 0.58
-wait 136";
+wait 20
+click Mic1
+wait 30
+slide throttle 0.48
+wait 140";
 
 	public static Play AfterTutorials(params object[] more)
 	{
@@ -37,15 +38,19 @@ wait 136";
 		Assert.InRange(plane.instance.transform.position.x, 2900f, 3300f);
 		Assert.InRange(plane.instance.transform.position.y, 35f, 60f);
 		int before = Play.Money;
-		p.Do("slide throttle 0.42\nclick Gearsdown\nwait 70\nslide throttle 0\nwait 8");
+		p.Do("click Mic2\nslide throttle 0.5\nclick Flapsup\nwait 15\nclick Gearsdown\nwait 55\nslide throttle 0\nwait 8");
 		Assert.True(plane.instance.Finish && !plane.instance.crush);
 		Assert.InRange(plane.instance.transform.position.x, PlayerPrefs.GetFloat("startrunway"), PlayerPrefs.GetFloat("endrunway"));
 		Assert.Equal(2.5f, PlayerPrefs.GetFloat("time"));
 		int happy = logicS.instance.happyNum;
 		Assert.Equal(before + (int)(happy * PlayerPrefs.GetFloat("moneyMulti")) + PlayerPrefs.GetInt("minmoney") + 100, Play.Money);
 		Assert.True(PlayerPrefs.GetInt("chinajapanstars") >= 2);
+		p.Do("wait 5"); // the panel counts up what was paid
+		Assert.Equal((Play.Money - before).ToString(), logicS.instance.totalmoneytxt.text);
+		Assert.Equal("100", logicS.instance.objmoneytxt.text);
+		Assert.Equal(2.5f.ToString("f1"), logicS.instance.clocktxt.text);
 		Assert.Equal(2, PlayerPrefs.GetInt("obj"));
-		p.Do("wait 5\nclick FinishOkButton\nwait 2");
+		p.Do("click FinishOkButton\nwait 2");
 		Assert.Equal("map", Application.loadedLevelName);
 	}
 }

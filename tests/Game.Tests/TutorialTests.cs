@@ -4,7 +4,7 @@ using Xunit;
 // F9: the takeoff and landing tutorials of a new player, and FlighAngleTutorial's reminders, through the player's commands.
 public class TutorialTests
 {
-	/// <summary>A new player's first flight: play, the popups (Next, Done), throttle in two steps, nose up, gear up, to the finish panel.</summary>
+	/// <summary>A new player's first flight: play, the popups (Next, Done), throttle in two steps, a 6.4° nose, gear up, to the finish panel.</summary>
 	public const string TakeoffToFinish = @"tap play
 wait 1
 click TutorialNext
@@ -18,21 +18,21 @@ slide throttle 0.4
 click TutorialDone
 slide throttle 0.75
 click TutorialDone
-hold left 1.49
+hold left 0.99
 wait 5
 click TutorialDone
 click Gearsup
 wait 4
 click TutorialDone
-wait 60
+wait 50
 click TutorialDone
-wait 10
+wait 12
 click TutorialDone
 wait 7
 click TutorialDone
 wait 16";
 
-	/// <summary>The landing tutorial from its start: gear lever, a little nose up, throttle back, the flaps reminder, flaps at the runway, stop.</summary>
+	/// <summary>The landing tutorial from its start: gear lever, throttle back for a slow sink, the flaps reminder, flaps and a little nose up, stop.</summary>
 	public const string Landing = @"click TutorialNext
 click TutorialDone
 click GearsButton
@@ -40,21 +40,20 @@ wait 7
 click TutorialDone
 wait 20
 click TutorialDone
-hold left 0.59
-wait 30
+slide throttle 0.6
+wait 33
 click TutorialDone
-slide throttle 0.72
-wait 20
+wait 17
 click TutorialDone
-wait 20
+wait 17
 click TutorialDone
-wait 30
+wait 23
 click FlapsContinue
 wait 1
 click TutorialDone
-wait 13
 click Flapsup
-wait 6
+hold left 0.39
+wait 30
 click TutorialDone
 slide throttle 0
 click TutorialDone
@@ -116,7 +115,7 @@ wait 5";
 		Assert.Equal(0f, Time.timeScale);
 		Assert.InRange(plane.instance.transform.eulerAngles.z, 7.9f, 8.5f);
 		p.Do("click AngleContinue");
-		Assert.Equal(1f, Time.timeScale);
 		Assert.DoesNotContain("AngleTooSteepPanelText", p.Show());
+		Assert.Contains("TutorialText: You are flying", p.Show()); // the time ran on: above 3, the next step's popup
 	}
 }

@@ -846,6 +846,7 @@ public class logicS : MonoBehaviour
 
             timer += Time.deltaTime;
         }
+        clocktxt.text = flightTimeTxt.ToString("f1");
 
         timer = 0;
 
@@ -859,6 +860,7 @@ public class logicS : MonoBehaviour
 
             timer += Time.deltaTime;
         }
+        passmoneytxt.text = passMoneyTxt.ToString();
 
         timer = 0;
 
@@ -872,6 +874,7 @@ public class logicS : MonoBehaviour
 
             timer += Time.deltaTime;
         }
+        objmoneytxt.text = objctiveTxt.ToString();
 
         timer = 0;
 
@@ -885,6 +888,7 @@ public class logicS : MonoBehaviour
 
             timer += Time.deltaTime;
         }
+        totalmoneytxt.text = TotalTxt.ToString();
 
         skipEndSeq = true;
     }
