@@ -6,8 +6,11 @@ using Xunit;
 public class FlightControlTests
 {
 	const string Fly = "tap play\nwait 4\ntap china\ntap tokyo\nclick FlyButton";
-	/// <summary>From the map: the stair car leaves, throttle 0.8, rotate at x ≈ 250, the gear up at y ≈ 5 (x ≈ 390).</summary>
-	const string TakeOff = Fly + "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 1\nwait 5\nclick Gearsup";
+	/// <summary>From the map: the stair car leaves, throttle 0.8, rotate at x ≈ 270 to a 6° nose, the gear up at y ≈ 4 (x ≈ 380);
+	/// it climbs ≈ 0.83 u/s (y ≈ 31 at x 1000, 45 at x ≈ 1360).</summary>
+	const string TakeOff = Fly + "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 0.6\nwait 5\nclick Gearsup";
+	/// <summary>TakeOff with a 10° nose: a steep climb, ≈ 2.2 u/s at 0.8 (y ≈ 11 at the gear up, 76 at x ≈ 975, 200 at x ≈ 2100 where speedAdd stalls it).</summary>
+	const string SteepTakeOff = Fly + "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 1\nwait 5\nclick Gearsup";
 
 	static plane P { get { return plane.instance; } }
 	static float X { get { return P.transform.position.x; } }
@@ -38,9 +41,9 @@ public class FlightControlTests
 		Assert.Equal(1200f, P.speed);
 		Assert.InRange(X, 200f, 300f);
 		Assert.Equal(0.35f, P.transform.position.y, 2);
-		p.Do("hold left 1\nwait 1");
-		Assert.InRange(Mathf.DeltaAngle(0, P.transform.eulerAngles.z), 9f, 11f);
-		Assert.True(P.takeoff && P.transform.position.y > 0.5f);
+		p.Do("hold left 0.6\nwait 1");
+		Assert.InRange(Mathf.DeltaAngle(0, P.transform.eulerAngles.z), 5f, 7f);
+		Assert.True(P.takeoff && P.transform.position.y > 0.5f); // y ≈ 0.9
 		p.Do("click Gearsup\nslide throttle 0\nwait 1");
 		Assert.True(P.crush);
 		Assert.Equal(0f, P.transform.position.y); // runwayTakeoff's crash height
@@ -53,7 +56,7 @@ public class FlightControlTests
 	public void F2_UpDownLeftStallOverspeedFireAndTheFireButton()
 	{
 		Play p = FlightTests.AfterTutorials();
-		p.Do(TakeOff + "\nwait 10\nhold up 2");
+		p.Do(SteepTakeOff + "\nwait 10\nhold up 2"); // high enough (y ≈ 78 at the fire) for the fire's dive and the stall
 		Assert.Equal(1500f, P.speed); // up: to the plane's top speed, over logicS's maxspeed (1260)
 		p.Do("wait 12");
 		Assert.False(On("FireButton"));
@@ -108,7 +111,7 @@ public class FlightControlTests
 		p.Do(TakeOff + "\nwait 25\nclick FastForwardButton");
 		Assert.True(X < 1000f);
 		Assert.Equal(1f, Time.timeScale); // refused before x 1000
-		p.Do("wait 7\nclick FastForwardButton");
+		p.Do("wait 7\nslide throttle 0.48\nclick FastForwardButton"); // x ≈ 1030, y ≈ 31: the cruise throttle (at 2x the thrust doubles, so it still climbs: y ≈ 63 at x ≈ 1820)
 		Assert.InRange(X, 1000f, 1600f);
 		Assert.Equal(2f, Time.timeScale);
 		Assert.True(On("NormalSpeedButton") && !On("FastForwardButton"));
@@ -119,12 +122,13 @@ public class FlightControlTests
 		p.Do("click FastForwardButton");
 		Assert.Equal(2f, Time.timeScale);
 		p.Do("wait 60");
-		Assert.True(X > 3000f);
+		Assert.True(X > 3000f); // x ≈ 3420, y ≈ 126
 		Assert.Equal(1f, Time.timeScale); // the descent
 	}
 
-	/// <summary>The gauges along China–Japan, flown past the runway: the target-altitude markers and ATC, the vertical speed,
-	/// the distance (des at the runway's start), the fuel (full at the start, out 600 past des), the camera's zoom.</summary>
+	/// <summary>The gauges along China–Japan, flown past the runway (the README's flight: a 6° nose, level at y ≈ 47 on 0.48 from x ≈ 1360):
+	/// the target-altitude markers and ATC, the vertical speed, the distance (des at the runway's start), the fuel (full at the start,
+	/// out 600 past des), the camera's zoom.</summary>
 	[Fact]
 	public void GaugesAlongTheRouteAndTheFuelRunningOutPastTheDestination()
 	{
@@ -135,15 +139,15 @@ public class FlightControlTests
 		Assert.InRange(Angle("fuelNeedleRotate"), 165f, 180f); // full
 		p.Do("wait 7");
 		Assert.Equal(5.5f, Camera.main.orthographicSize);
-		p.Do("slide throttle 0.8\nwait 14\nhold left 1\nwait 5\nclick Gearsup\nwait 33");
-		Assert.Equal(130f, Angle("vsNeedle")); // climbing
+		p.Do("slide throttle 0.8\nwait 14\nhold left 0.6\nwait 5\nclick Gearsup\nwait 38");
+		Assert.Equal(130f, Angle("vsNeedle")); // climbing (y ≈ 35.5: the 45 marker in view)
 		Assert.Equal(45f, GameObject.Find("cruising").transform.position.y);
 		Assert.Contains("Maintain <color=green>cruising</color> altitude", Atc);
 		p.Do("wait 12");
 		Assert.True(X > 1000f);
 		Assert.Equal(5f, Camera.main.orthographicSize);
-		p.Do("slide throttle 0.58\nwait 140");
-		Assert.InRange(X, 3000f, 3560f);
+		p.Do("slide throttle 0.48\nwait 145"); // level at y ≈ 47 from x ≈ 1360
+		Assert.InRange(X, 3000f, 3560f); // x ≈ 3070
 		Assert.False(On("cruising"));
 		Assert.Equal(4f, GameObject.Find("approach").transform.position.y);
 		Assert.Equal("Airport approaching, Start descending", Text("GreenstatusTxt"));
