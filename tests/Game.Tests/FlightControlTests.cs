@@ -17,6 +17,7 @@ public class FlightControlTests
 	static bool On(string name) { return GameObject.Find(name) != null; }
 	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 	static string Atc { get { return ATCController.instance.atcText.text; } }
+	static Color Arrow { get { return GameObject.Find("arrow").GetComponent<MeshRenderer>().material.color; } }
 	static float Angle(string name) { return Mathf.DeltaAngle(0, GameObject.Find(name).transform.eulerAngles.z); }
 
 	/// <summary>Lets a second pass at a time until the condition holds (a minute at most).</summary>
@@ -56,9 +57,13 @@ public class FlightControlTests
 	public void F2_UpDownLeftStallOverspeedFireAndTheFireButton()
 	{
 		Play p = FlightTests.AfterTutorials();
-		p.Do(SteepTakeOff + "\nwait 10\nhold up 2"); // high enough (y ≈ 78 at the fire) for the fire's dive and the stall
+		p.Do(SteepTakeOff);
+		Assert.Equal(Color.red, Arrow); // far below the 45 marker
+		p.Do("wait 10\nhold up 2"); // high enough (y ≈ 78 at the fire) for the fire's dive and the stall
 		Assert.Equal(1500f, P.speed); // up: to the plane's top speed, over logicS's maxspeed (1260)
-		p.Do("wait 12");
+		float leastRed = 1;
+		for (int i = 0; i < 12; i++) { p.Do("wait 1"); leastRed = Mathf.Min(leastRed, Arrow.r); }
+		Assert.True(leastRed < 0.8f && Arrow.r > 0.95f && Arrow.g < 0.2f, "the target-altitude arrow turns green near the 45 marker, red past it: " + leastRed + " -> " + Arrow + " at y " + P.transform.position.y);
 		Assert.False(On("FireButton"));
 		p.Do("wait 2");
 		Assert.True(logicS.instance.overspeedActive && On("FireButton"));
