@@ -7,8 +7,10 @@ using Xunit;
 public class FlightEventTests
 {
 	const string Fly = "tap play\nwait 4\ntap china\ntap tokyo\nclick FlyButton";
-	/// <summary>The stair car leaves, throttle 0.8, the nose up 10° at x ≈ 290; the gear stays down.</summary>
-	const string Climb = "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 1";
+	/// <summary>The nose hold of <see cref="Climb"/>: 6°, a climb of ≈0.83 u/s at throttle 0.8 (at 30 fps a 10° nose climbs ≈2.2 u/s at any throttle the plane can fly).</summary>
+	const string Nose = "hold left 0.6";
+	/// <summary>The stair car leaves, throttle 0.8, the nose up 6° at x ≈ 285; the gear stays down.</summary>
+	const string Climb = "\nwait 7\nslide throttle 0.8\nwait 14\n" + Nose;
 
 	static plane P { get { return plane.instance; } }
 	static logicS L { get { return logicS.instance; } }
@@ -17,6 +19,9 @@ public class FlightEventTests
 	static bool On(string name) { return GameObject.Find(name) != null; }
 	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 	static string Hint { get { return SickExplenationManager.instance.arrowBox.gameObject.activeSelf ? SickExplenationManager.instance.boxTxt.text : ""; } }
+
+	/// <summary>Lets one frame pass (1/30 s: logicS sets 30 fps).</summary>
+	static void Frame(Play p) { p.Do("wait 0.01"); }
 
 	/// <summary>Lets a second pass at a time until the condition holds (a minute at most).</summary>
 	static void Until(Play p, System.Func<bool> done)
@@ -45,9 +50,9 @@ public class FlightEventTests
 		Assert.True(On("foodon") && !On("foodoff"));
 		int steady = L.sickNum;
 		p.Do("wait 3");
-		Assert.InRange(L.sickNum - steady, 0, 1); // at 10° only the gear's one in 3 s
+		Assert.InRange(L.sickNum - steady, 0, 1); // at 6° only the gear's one in 3 s
 		steady = L.sickNum;
-		p.Do("hold left 1\nwait 3"); // 20°: the food and the steep climb each make one sick a second
+		p.Do("hold left 1.4\nwait 3"); // 20°: the food and the steep climb each make one sick a second
 		Assert.True(L.sickNum - steady >= 4);
 		Assert.Equal(40, L.happyNum + L.sickNum);
 		Assert.Equal("0", Text("dead"));
@@ -59,7 +64,9 @@ public class FlightEventTests
 	{
 		Play p = FlightTests.AfterTutorials("israeldubai", 1);
 		Random.InitState(4);
-		p.Do("tap play\nwait 4\ntap israel\ntap dubai\nclick FlyButton" + Climb + "\nwait 5\nclick Gearsup\nwait 40\nslide throttle 0.58\nwait 1");
+		// a 7° nose climbs ≈1.2 u/s at 0.8; at 0.43 it holds about level at y ≈ 46, 10 u/s along, before the turbulence's x (1200 .. 1800)
+		p.Do("tap play\nwait 4\ntap israel\ntap dubai\nclick FlyButton" + Climb.Replace(Nose, "hold left 0.7") + "\nwait 5\nclick Gearsup\nwait 33\nslide throttle 0.43\nwait 1");
+		Assert.Equal(1, PlayerPrefs.GetInt("turbnum")); // turbS.Update runs one turbulence block a frame: +0.5 gravity
 		turbS turb = Object.FindObjectOfType<turbS>();
 		Assert.True(Y >= 40f && turb.turb.name != "turb1(Clone)");
 		Assert.True(On("beltOff") && !On("beltOn"));
@@ -69,11 +76,25 @@ public class FlightEventTests
 		Assert.InRange(at - 400f, 1200f, 1801f); // turb1start .. turb1end (and a frame)
 		Assert.Equal("Turbulence ahead, Evade!.", Text("GreenstatusTxt"));
 		Assert.True(turb.turbActive && On("beltOn") && !On("beltOff"));
-		Until(p, () => P.StartTurb1);
+		for (int i = 0; i < 60 * 30 && !P.StartTurb1; i++) Frame(p);
+		Assert.True(P.StartTurb1);
 		Assert.InRange(X, at - 205f, at + 200f); // the zone is 400 wide, the plane 2 long
 		float y = Y;
-		p.Do("wait 1");
-		Assert.True(P.gravity > 10f);
+		Assert.InRange(y, 45f, 55f); // hit in level flight
+		// the hit lasts 2 s, 60 frames at 30 fps, gravity rising 0.5 a frame: to about 32.5 (62.5 at the old 60 fps)
+		float peak = P.gravity;
+		int frames = 0;
+		while (P.StartTurb1 && frames < 200)
+		{
+			float g = P.gravity;
+			Frame(p);
+			frames++;
+			if (P.StartTurb1) Assert.InRange(P.gravity - g, 0.49f, 0.51f);
+			if (frames == 30) Assert.InRange(P.gravity, 16f, 19f); // a second in
+			peak = Mathf.Max(peak, P.gravity);
+		}
+		Assert.InRange(frames, 59, 63);
+		Assert.InRange(peak, 31f, 34f);
 		Assert.True(Y < y - 2f, "the hit pushes the plane down: " + y + " -> " + Y);
 	}
 
@@ -98,11 +119,21 @@ public class FlightEventTests
 		Assert.True(birds[0].transform.position.x > bx); // the flock flies on its push
 		Assert.Equal(0, PlayerPrefs.GetInt("birds"));
 
+		// in the rain (below 40 gravity pulls a random 2.5 .. 7) a 10° nose at 0.8 still climbs, past 40 where the rain stops
+		p.Do("wait 11\nhold left 1");
+		Assert.InRange(X, 270f, 310f);
+		Assert.True(P.rainning && On("rain"));
+		float pull = 0f;
+		Until(p, () => { if (Y < 40f) pull = Mathf.Max(pull, P.gravity); return Y > 40f; });
+		Assert.InRange(pull, 4f, 7f);
+		Assert.False(P.crush);
+		Assert.False(On("rain"));
+
 		for (int i = 0; i < 300 && !((bool)fails.GetValue(L) && (float)failAt.GetValue(L) < 1300f && L.randomWeather != 1); i++)
 			p.Do("click PauseButton\nclick PauseRetryButton");
 		Assert.True((bool)fails.GetValue(L));
 		Assert.False(On("rain"));
-		p.Do(Climb.Replace("hold left 1", "hold left 1\nwait 5\nclick Gearsup"));
+		p.Do(Climb.Replace(Nose, Nose + "\nwait 5\nclick Gearsup"));
 		Until(p, () => L.RedstatusTxt.text == "Engine Failure!");
 		Assert.InRange(X, (float)failAt.GetValue(L), (float)failAt.GetValue(L) + 30f);
 		Assert.Equal(750f, P.maxspeed); // (speed 2000 - 500) / 2
@@ -118,7 +149,7 @@ public class FlightEventTests
 	public void F6_CrashOpensContinuePayRefusedThenPaidVideoAndNoThanksFinishes()
 	{
 		Play p = FlightTests.AfterTutorials("chinajapanstars", 3);
-		p.Do(Fly + Climb.Replace("hold left 1", "hold left 0.5") + "\nwait 22"); // too little nose up: down on the beach
+		p.Do(Fly + Climb.Replace(Nose, "hold left 0.3") + "\nwait 22"); // too little nose up (3°: less lift than gravity): down on the beach
 		Assert.True(P.crush && P.Finish && On("ContinueCanvas"));
 		int price = PlayerPrefs.GetInt("continueprice");
 		Assert.Equal(price.ToString(), Text("continuePrice"));
@@ -153,7 +184,7 @@ public class FlightEventTests
 	public void DubaiIsraelMarksItsTutorialStepOnce()
 	{
 		Play p = FlightTests.AfterTutorials("israeldubai", 1);
-		string crashAndHome = "tap play\nwait 4\ntap dubai\ntap israel\nclick FlyButton" + Climb.Replace("hold left 1", "hold left 0.5") + "\nwait 22\nclick NoThanksButton\nwait 5\nclick FinishOkButton\nwait 1";
+		string crashAndHome = "tap play\nwait 4\ntap dubai\ntap israel\nclick FlyButton" + Climb.Replace(Nose, "hold left 0.3") + "\nwait 22\nclick NoThanksButton\nwait 5\nclick FinishOkButton\nwait 1";
 		p.game.verbose = true;
 		Assert.Contains("tutorialStep=42", p.Do(crashAndHome));
 		Assert.Equal(1, PlayerPrefs.GetInt("finishIsraelDubai"));
