@@ -10,7 +10,7 @@ public class FlightControlTests
 	/// it climbs ≈ 0.83 u/s (y ≈ 31 at x 1000, 45 at x ≈ 1360).</summary>
 	const string TakeOff = Fly + "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 0.6\nwait 5\nclick Gearsup";
 	/// <summary>TakeOff with a 10° nose: a steep climb, ≈ 2.2 u/s at 0.8 (y ≈ 11 at the gear up, 76 at x ≈ 975, 200 at x ≈ 2100 where speedAdd stalls it).</summary>
-	const string SteepTakeOff = Fly + "\nwait 7\nslide throttle 0.8\nwait 14\nhold left 1\nwait 5\nclick Gearsup";
+	static readonly string SteepTakeOff = TakeOff.Replace("hold left 0.6", "hold left 1");
 
 	static plane P { get { return plane.instance; } }
 	static float X { get { return P.transform.position.x; } }
