@@ -124,7 +124,7 @@ public static partial class Scenes
 			routes.routsButtons[i] = Build.Btn("Buy" + RouteBuyers[i], tier, Call(routes, RouteBuyers[i]));
 			routes.buttonsMoney[i] = Build.Obj("price" + RouteBuyers[i], routes.routsButtons[i].transform);
 			routes.priceTexts[i] = Build.Txt("priceText" + RouteBuyers[i], routes.buttonsMoney[i].transform);
-			routes.starsArray[i].stars = Enumerable.Range(1, 3).Select(s => Build.Obj("star" + s, routes.routsButtons[i].transform)).ToArray();
+			routes.starsArray[i].stars = Enumerable.Range(1, 5).Select(s => Build.Obj("star" + s, routes.routsButtons[i].transform)).ToArray();
 			foreach (GameObject s in routes.starsArray[i].stars) s.SetActive(false);
 		}
 		Build.Btn("RoutesOkButton", routeCan.transform, map.okbutton);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -44,7 +45,7 @@ wait 140";
 		Assert.Equal(2.5f, PlayerPrefs.GetFloat("time"));
 		int happy = logicS.instance.happyNum;
 		Assert.Equal(before + (int)(happy * PlayerPrefs.GetFloat("moneyMulti")) + PlayerPrefs.GetInt("minmoney") + 100, Play.Money);
-		Assert.True(PlayerPrefs.GetInt("chinajapanstars") >= 2);
+		Assert.Equal(4, PlayerPrefs.GetInt("chinajapanstars")); // GREAT
 		p.Do("wait 5"); // the panel counts up what was paid
 		Assert.Equal((Play.Money - before).ToString(), logicS.instance.totalmoneytxt.text);
 		Assert.Equal("100", logicS.instance.objmoneytxt.text);
@@ -52,5 +53,8 @@ wait 140";
 		Assert.Equal(2, PlayerPrefs.GetInt("obj"));
 		p.Do("click FinishOkButton\nwait 2");
 		Assert.Equal("map", Application.loadedLevelName);
+		p.Do("wait 2\nclick CloseBonusButton\nclick RoutesButton"); // the routes screen shows the 4 stars
+		Assert.NotNull(GameObject.Find("RoutesCanvas"));
+		Assert.Equal(4, Object.FindObjectOfType<routesScript>().starsArray[0].stars.Count(s => s.activeSelf));
 	}
 }
