@@ -36,8 +36,8 @@ public class china_japan_background : MonoBehaviour {
 					
 				pos -= speed;
 				
-				if(pos > 1){
-				pos--;
+				if(pos < -60){ // the offsets scroll down: wrap by a whole turn of every layer
+				pos += 60;
 				}
 				
 				

@@ -521,8 +521,8 @@ public class israel_russia_logic : MonoBehaviour
 						foodoff.SetActive(false);
 						if(timerFood <= 0)
 						{
-							happyNum -= 4;
-							sickNum += 4;
+							sickNum += Mathf.Min(4, happyNum);
+							happyNum -= Mathf.Min(4, happyNum);
 							timerFood = 1;
 							randomSound = Random.Range(1, 5);
 							if(randomSound == 1)
@@ -563,8 +563,8 @@ public class israel_russia_logic : MonoBehaviour
 						{
 							if(timerTurb <= 0)
 							{
-								happyNum -= 4;
-								sickNum += 4;
+								sickNum += Mathf.Min(4, happyNum);
+								happyNum -= Mathf.Min(4, happyNum);
 								timerTurb = 3;
 								randomSound = Random.Range(1, 5);
 								if(randomSound == 1)
@@ -594,8 +594,8 @@ public class israel_russia_logic : MonoBehaviour
 					//dive code
 					if(timerDive <= 0)
 					{
-						happyNum -= 4;
-						sickNum += 4;
+						sickNum += Mathf.Min(4, happyNum);
+						happyNum -= Mathf.Min(4, happyNum);
 						timerDive = 1;
 						randomSound = Random.Range(1, 5);
 						if(randomSound == 1)
@@ -628,8 +628,8 @@ public class israel_russia_logic : MonoBehaviour
 					
 					if(timerGears <= 0)
 					{
-						happyNum -= 4;
-						sickNum += 4;
+						sickNum += Mathf.Min(4, happyNum);
+						happyNum -= Mathf.Min(4, happyNum);
 						timerGears = 3;
 						randomSound = Random.Range(1, 5);
 						if(randomSound == 1)

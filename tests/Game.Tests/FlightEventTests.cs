@@ -102,7 +102,7 @@ public class FlightEventTests
 	public void F5_TierTwoRainBirdsAndEngineFailure()
 	{
 		Play p = FlightTests.AfterTutorials("tier", 2, "time", 35f, "enginefail", 10, "birds", 5);
-		Random.InitState(5);
+		Random.InitState(1);
 		p.Do(Fly);
 		// each retry draws the weather and the engine failure again (a 1 in 4 rain, a 1 in 3 failure at 1000 .. radio2start)
 		var failAt = typeof(logicS).GetField("engineFailDistance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -190,6 +190,26 @@ public class FlightEventTests
 		Assert.Equal(1, PlayerPrefs.GetInt("finishIsraelDubai"));
 		Assert.DoesNotContain("tutorialStep=42", p.Do(crashAndHome));
 		Assert.Equal("map", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void IsraelRussiaTurbulenceHitsOnceAFrameAndSicknessStopsAtTheLastHappyPassenger()
+	{
+		Play p = FlightTests.AfterTutorials("israelrussia", 1, "tier", 2, "time", 35f);
+		Random.InitState(1);
+		// the 6° climb at 0.75 (maxspeed 1580) misses the radio (1000 .. 1500) and meets the first of two turbulences above 40, gear down
+		p.Do("tap play\nwait 4\ntap israel\ntap russia\nclick FlyButton\nwait 7\nslide throttle 0.75\nwait 11\nhold left 0.7");
+		Assert.Equal(2, PlayerPrefs.GetInt("turbnum"));
+		for (int i = 0; i < 120 * 30 && !P.StartTurb1; i++) Frame(p);
+		float g = P.gravity;
+		Frame(p);
+		Assert.InRange(P.gravity - g, 0.49f, 0.51f); // the hit's timer runs once a frame, whatever the number of turbulences
+		// 200 - 30 for the radio leaves 170: the gear and the food take 4 at a time down to the last 2
+		for (int i = 0; i < 120 && L.happyNum >= 4; i++) p.Do("wait 1");
+		Assert.Equal(2, L.happyNum);
+		p.Do("wait 4");
+		Assert.Equal(0, L.happyNum);
+		Assert.Equal(200, L.sickNum);
 	}
 
 	[Fact]

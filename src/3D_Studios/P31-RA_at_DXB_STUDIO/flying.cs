@@ -24,14 +24,14 @@ public class flying : MonoBehaviour {
 
         GetComponent<ConstantForce>().relativeForce = new Vector3(0, 0, speed* Time.deltaTime);
         GetComponent<ConstantForce>().relativeTorque = new Vector3(0, Input.GetAxis("Yaw") * tourqe * 2 * Time.deltaTime, 0);
-        GetComponent<ConstantForce>().relativeTorque = new Vector3(Input.GetAxis("Vertical") * tourqe * Time.deltaTime , 0, 0);
-        GetComponent<ConstantForce>().relativeTorque = new Vector3(0, 0, Input.GetAxis("Horizontal") * tourqe * Time.deltaTime);
+        GetComponent<ConstantForce>().relativeTorque += new Vector3(Input.GetAxis("Vertical") * tourqe * Time.deltaTime , 0, 0);
+        GetComponent<ConstantForce>().relativeTorque += new Vector3(0, 0, Input.GetAxis("Horizontal") * tourqe * Time.deltaTime);
 
 
         gravity = savedGravity - speed;
+        if (gravity < 0) gravity = 0;
         GetComponent<ConstantForce>().force = new Vector3(0, gravity / 100, 0);
 
-        if (gravity < 0) gravity = 0;
 	
 	
 	

@@ -139,16 +139,6 @@ public class turbS : MonoBehaviour {
 
 				}
 			}
-			if (planeScript.StartTurb1 == true) {
-				if (timerTurb1 <= 0) {
-					timerTurb1 = 2;
-					planeScript.StartTurb1 = false; 
-				} else {
-					timerTurb1 -= Time.deltaTime * 1F;
-					planeScript.gravity += 0.5f; 
-				}	
-				
-			}
 		
 		
 		}
@@ -171,16 +161,6 @@ public class turbS : MonoBehaviour {
 						ready3 = false;
 				}
 			}
-				if (planeScript.StartTurb1 == true) {
-					if (timerTurb1 <= 0) {
-						timerTurb1 = 2;
-						planeScript.StartTurb1 = false; 
-					} else {
-						timerTurb1 -= Time.deltaTime * 1F;
-						planeScript.gravity += 0.5f; 
-					}	
-					
-				}
 
 		
 		}
@@ -200,16 +180,6 @@ public class turbS : MonoBehaviour {
 				StartCoroutine(ClearPanel());
 				ready4 = false;
 			}
-		}
-		if (planeScript.StartTurb1 == true) {
-			if (timerTurb1 <= 0) {
-				timerTurb1 = 2;
-				planeScript.StartTurb1 = false; 
-			} else {
-				timerTurb1 -= Time.deltaTime * 1F;
-				planeScript.gravity += 0.5f; 
-			}	
-			
 		}
 		
 		

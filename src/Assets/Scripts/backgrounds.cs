@@ -68,8 +68,8 @@ public class backgrounds : MonoBehaviour {
     void Update() {
         if (!planeScript.paused && Time.timeScale > 0) {
             pos -= (speed * (planeScript.speed / 6000));
-            if (pos > 1) {
-                pos--;
+            if (pos < -12) { // the offsets scroll down: wrap by a whole turn of every layer
+                pos += 12;
             }
 
             if (plane.transform.position.x < 1000 && !planeScript.crush) {

@@ -390,7 +390,7 @@ public class china_japan_plane : MonoBehaviour {
 					}
 				}
 				
-				GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd)*Time.deltaTime, 0, 0);
+				GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd)*Time.fixedDeltaTime, 0, 0);
 				
 				GetComponent<ConstantForce>().force = new Vector3(0, -gravity, 0);
 				
@@ -413,7 +413,7 @@ public class china_japan_plane : MonoBehaviour {
 				}
 
 				if ((speed + speedAdd<500 && height<0.4 && (transform.position.x > 0 && transform.position.x < 500)) || (speed + speedAdd<500 && height<0.4 && (transform.position.x > 3730 && transform.position.x < 4269.975f))){
-					transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, 0);
+					transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
 				}
 				
 			}

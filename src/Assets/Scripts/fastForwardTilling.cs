@@ -11,8 +11,8 @@ public class fastForwardTilling : MonoBehaviour {
 		float rand = Random.Range (1.5f, 3);
 		transform.position = new Vector3 (cam.transform.position.x, cam.transform.position.y- rand, transform.position.z);
 		pos -= 0.1f;
-		if (pos > 1)
-			pos--;
+		if (pos < -1)
+			pos++;
 		GetComponent<Renderer>().material.mainTextureOffset = new Vector2(-pos,0);
 	}
 }

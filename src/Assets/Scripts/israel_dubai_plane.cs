@@ -446,7 +446,7 @@ public class israel_dubai_plane : MonoBehaviour {
 
                 }
             }
-            GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd) * Time.deltaTime, 0, 0);
+            GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd) * Time.fixedDeltaTime, 0, 0);
             GetComponent<ConstantForce>().force = new Vector3(0, -gravity, 0);
             height = transform.position.y;
             if (height > 3 && height < 40)
@@ -468,7 +468,7 @@ public class israel_dubai_plane : MonoBehaviour {
 
             if ((speed + speedAdd < 500 && height < 0.4f && transform.position.x > 0 && transform.position.x < 500) || (speed + speedAdd < 500 && height < 0.4f && transform.position.x > 5223 && transform.position.x < 5763))
             {
-                transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, 0);
+                transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
             }
         }
 	}

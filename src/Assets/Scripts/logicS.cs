@@ -373,7 +373,7 @@ public class logicS : MonoBehaviour
         fire1.SetActive(true);
         fire2.SetActive(true);
 
-        while (plane.transform.eulerAngles.z > -40 && !planeScript.crush)
+        while (Mathf.DeltaAngle(0, plane.transform.eulerAngles.z) > -40 && !planeScript.crush)
         {
             plane.transform.eulerAngles = new Vector3(plane.transform.eulerAngles.x, plane.transform.eulerAngles.y, plane.transform.eulerAngles.z - 10 * Time.deltaTime);
             yield return null;
@@ -734,7 +734,7 @@ public class logicS : MonoBehaviour
         source.PlayOneShot(click, 1);
 
         string s = PlayerPrefs.GetString("whatlevel");
-        if (s == "china - japan" || (s == "japan - china" && PlayerPrefs.GetInt("finishChinaJapan",0) != 1))
+        if ((s == "china - japan" || s == "japan - china") && PlayerPrefs.GetInt("finishChinaJapan",0) != 1)
         {
             PlayerPrefs.SetInt("finishChinaJapan",1);
             AnalyticsManager.LogEvent("tutorial", new Dictionary<string, string>
@@ -742,7 +742,7 @@ public class logicS : MonoBehaviour
                     {"tutorialStep", "33"}
                 });
         }
-        else if (s == "israel - dubai" || (s == "dubai - israel" && PlayerPrefs.GetInt("finishIsraelDubai", 0) != 1))
+        else if ((s == "israel - dubai" || s == "dubai - israel") && PlayerPrefs.GetInt("finishIsraelDubai", 0) != 1)
         {
             PlayerPrefs.SetInt("finishIsraelDubai", 1);
             AnalyticsManager.LogEvent("tutorial", new Dictionary<string, string>
@@ -1159,8 +1159,8 @@ public class logicS : MonoBehaviour
 					if (timerFood <= 0)
 					{
 						// Remove a passenger out of happy and make him sick //
-						happyNum -= sicknum;
-						sickNum += sicknum;
+						sickNum += Mathf.Min(sicknum, happyNum);
+						happyNum -= Mathf.Min(sicknum, happyNum);
 						timerFood = 1;
 						
 						
@@ -1211,8 +1211,8 @@ public class logicS : MonoBehaviour
                         if (timerTurb <= 0)
                         {
                             // Remove a passenger out of happy and make him sick //
-                            happyNum -= sicknum;
-                            sickNum += sicknum;
+                            sickNum += Mathf.Min(sicknum, happyNum);
+                            happyNum -= Mathf.Min(sicknum, happyNum);
                             timerTurb = 3;
 
                             // Play sickness sound //
@@ -1262,8 +1262,8 @@ public class logicS : MonoBehaviour
                 if (timerDive <= 0)
                 {
 					// Remove a passenger out of happy and make him sick //
-					happyNum -= sicknum;
-						sickNum += sicknum;
+					sickNum += Mathf.Min(sicknum, happyNum);
+						happyNum -= Mathf.Min(sicknum, happyNum);
 						timerDive = 1;
 					
 					
@@ -1323,8 +1323,8 @@ public class logicS : MonoBehaviour
                 // No Gears sickness //
                 if (timerGears <= 0 && plane.transform.position.x < readytodec)
                 {
-                        happyNum -= sicknum;
-                        sickNum += sicknum;
+                        sickNum += Mathf.Min(sicknum, happyNum);
+                        happyNum -= Mathf.Min(sicknum, happyNum);
                         timerGears = 3;
                         // Play sickness sound //
                         randomSound = Random.Range(1, 5);

@@ -506,7 +506,7 @@ public class plane : MonoBehaviour {
 			// on a runway below rotation speed the nose stays level (the route planes: 500 for a minspeed of 550)
 			if (speed + speedAdd < minspeed - 50 && onRunway())
 			{
-				transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, 0);
+				transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
 			}
 		}
 	}

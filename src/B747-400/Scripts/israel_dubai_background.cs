@@ -37,7 +37,7 @@ public class israel_dubai_background : MonoBehaviour {
             if (planeScript.speed > 200)
             {
                 pos -= speed;
-                if (pos > 1) pos--;
+                if (pos < -60) pos += 60; // the offsets scroll down: wrap by a whole turn of every layer
                 if (plane.transform.position.x < 1000)
                 {
                     background1.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos / 3, 0);

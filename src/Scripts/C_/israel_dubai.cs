@@ -395,8 +395,8 @@ public class israel_dubai_logic : MonoBehaviour {
 				foodon.SetActive(true);
 				foodoff.SetActive(false);
 				if (timerFood <= 0) {
-					--happyNum;
-					++sickNum;
+					sickNum += Mathf.Min(1, happyNum);
+					happyNum -= Mathf.Min(1, happyNum);
 					timerFood = 1;
 					randomSound = Random.Range(1, 5);
 					if (randomSound == 1) {
@@ -422,8 +422,8 @@ public class israel_dubai_logic : MonoBehaviour {
 			if (plane.transform.position.y < 40) {
 				if ((plane.transform.position.x < 4823) && (planeScript.takeoff)) {
 					if (timerTurb <= 0) {
-						--happyNum;
-						++sickNum;
+						sickNum += Mathf.Min(1, happyNum);
+						happyNum -= Mathf.Min(1, happyNum);
 						timerTurb = 3;
 						randomSound = Random.Range(1, 5);
 						if (randomSound == 1) {
@@ -444,8 +444,8 @@ public class israel_dubai_logic : MonoBehaviour {
 				}
 			}
 			if (timerDive <= 0) {
-				--happyNum;
-				++sickNum;
+				sickNum += Mathf.Min(1, happyNum);
+				happyNum -= Mathf.Min(1, happyNum);
 				timerDive = 1;
 				randomSound = Random.Range(1, 5);
 				if (randomSound == 1) {
@@ -464,8 +464,8 @@ public class israel_dubai_logic : MonoBehaviour {
 				timerDive -= Time.deltaTime * 1;
 			}
 			if (timerGears <= 0) {
-				--happyNum;
-				++sickNum;
+				sickNum += Mathf.Min(1, happyNum);
+				happyNum -= Mathf.Min(1, happyNum);
 				timerGears = 3;
 				randomSound = Random.Range(1, 5);
 				if (randomSound == 1) {

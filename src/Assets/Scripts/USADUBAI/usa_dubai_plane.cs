@@ -496,7 +496,7 @@ public class usa_dubai_plane : MonoBehaviour
         }
 
         //plane moving calc
-        GetComponent<ConstantForce>().relativeForce = new Vector3(((speed + speedAdd) * Time.deltaTime), 0f, 0f);
+        GetComponent<ConstantForce>().relativeForce = new Vector3(((speed + speedAdd) * Time.fixedDeltaTime), 0f, 0f);
         GetComponent<ConstantForce>().force = new Vector3(0, -gravity, 0);
         height = transform.position.y;
 
@@ -519,7 +519,7 @@ public class usa_dubai_plane : MonoBehaviour
         }
         if ((speed + speedAdd < 955f && height < 0.39f && transform.position.x > 0 && transform.position.x < 515.87f) || (speed + speedAdd < 955f && height < 0.39f && transform.position.x > 13684 && transform.position.x < 14224))
         {
-            transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, 0);
+            transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
         }
     }
 }

@@ -123,19 +123,6 @@ public class usa_dubai_turb : MonoBehaviour
                 ready2 = false;
             }
         }
-        if (planeScript.StartTurb1 == true)
-        {
-            if (timerTurb1 <= 0)
-            {
-                timerTurb1 = 2;
-                planeScript.StartTurb1 = false;
-            }
-            else
-            {
-                timerTurb1 -= Time.deltaTime * 1f;
-                planeScript.gravity += 0.5f;
-            }
-        }
 
         //TURB3
         if (plane.transform.position.y >= 40f)
@@ -150,19 +137,6 @@ public class usa_dubai_turb : MonoBehaviour
                 ready3 = false;
             }
         }
-        if (planeScript.StartTurb1 == true)
-        {
-            if (timerTurb1 <= 0)
-            {
-                timerTurb1 = 2;
-                planeScript.StartTurb1 = false;
-            }
-            else
-            {
-                timerTurb1 -= Time.deltaTime * 1f;
-                planeScript.gravity += 0.5f;
-            }
-        }
 
         //TURB4
         if (plane.transform.position.y >= 40f)
@@ -175,19 +149,6 @@ public class usa_dubai_turb : MonoBehaviour
                 turbActive = true;
                 soundAfterTurb = true;
                 ready4 = false;
-            }
-        }
-        if (planeScript.StartTurb1 == true)
-        {
-            if (timerTurb1 <= 0)
-            {
-                timerTurb1 = 2;
-                planeScript.StartTurb1 = false;
-            }
-            else
-            {
-                timerTurb1 -= Time.deltaTime * 1f;
-                planeScript.gravity += 0.5f;
             }
         }
         if (turb)

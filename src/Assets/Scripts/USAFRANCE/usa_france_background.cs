@@ -24,9 +24,9 @@ public class usa_france_background : MonoBehaviour {
             if (planeScript.speed > 200)
             {
                 pos -= speed;
-                if (pos > 1)
+                if (pos < -20) // the offsets scroll down: wrap by a whole turn of every layer
                 {
-                    pos--;
+                    pos += 20;
                 }
                 if (plane.transform.position.x < 1000)
                 {

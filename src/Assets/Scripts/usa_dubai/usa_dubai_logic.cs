@@ -423,8 +423,8 @@ public class usa_dubai_logic : MonoBehaviour {
 				foodoff.SetActive(false);
 				if(timerFood <= 0)
 				{
-					happyNum-=10;
-					sickNum+=10;
+					sickNum+=Mathf.Min(10, happyNum);
+					happyNum-=Mathf.Min(10, happyNum);
 					timerFood = 1f;
 					randomSound = Random.Range(1,5);
 					if(randomSound == 1){AudioSource.PlayClipAtPoint(sickSound1,transform.position);}
@@ -447,8 +447,8 @@ public class usa_dubai_logic : MonoBehaviour {
 				{
 					if(timerTurb <= 0)
 					{
-						happyNum-=10;
-						sickNum+=10;
+						sickNum+=Mathf.Min(10, happyNum);
+						happyNum-=Mathf.Min(10, happyNum);
 						timerTurb = 3f;
 						randomSound = Random.Range(1,5);
 						if(randomSound == 1){AudioSource.PlayClipAtPoint(sickSound1,transform.position);}
@@ -462,8 +462,8 @@ public class usa_dubai_logic : MonoBehaviour {
 			//dive
 			if(timerDive <= 0)
 			{
-				happyNum-=10;
-				sickNum+=10;
+				sickNum+=Mathf.Min(10, happyNum);
+				happyNum-=Mathf.Min(10, happyNum);
 				timerDive = 1f;
 				randomSound = Random.Range(1,5);
 				if(randomSound == 1){AudioSource.PlayClipAtPoint(sickSound1,transform.position);}
@@ -475,8 +475,8 @@ public class usa_dubai_logic : MonoBehaviour {
 			//gears
 			if(timerGears <= 0)
 			{
-				happyNum-=10;
-				sickNum+=10;
+				sickNum+=Mathf.Min(10, happyNum);
+				happyNum-=Mathf.Min(10, happyNum);
 				timerGears = 3f;
 				randomSound = Random.Range(1,5);
 				if(randomSound == 1){AudioSource.PlayClipAtPoint(sickSound1,transform.position);}

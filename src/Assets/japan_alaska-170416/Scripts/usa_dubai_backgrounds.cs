@@ -26,8 +26,8 @@ public class usa_dubai_backgrounds : MonoBehaviour {
 			if (planeScript.speed > 200) {
 				pos -= speed;
 
-				if (pos > 1) {
-					pos -= 1;
+				if (pos < -60) { // the offsets scroll down: wrap by a whole turn of every layer
+					pos += 60;
 				}
 				if (plane.transform.position.x < 1000) {
 					background1.GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (pos / 3, 0);

@@ -581,7 +581,7 @@ public class usa_france_plane : MonoBehaviour
 				}
 			}
 
-			GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd)*Time.deltaTime,0,0);
+			GetComponent<ConstantForce>().relativeForce = new Vector3((speed + speedAdd)*Time.fixedDeltaTime,0,0);
 			GetComponent<ConstantForce>().force = new Vector3(0,-gravity,0);
 			
 			
@@ -611,7 +611,7 @@ public class usa_france_plane : MonoBehaviour
 		
 			if(speed + speedAdd < 825 && height < 0.39f && (transform.position.x > 0 && transform.position.x < 515.87f) || speed + speedAdd < 825 && height < 0.39f && (transform.position.x > 8847.44f && transform.position.x < 9387.413f))
 			{
-				transform.rotation = new Quaternion(transform.rotation.x,transform.rotation.y,0,0);
+				transform.rotation = Quaternion.Euler(transform.eulerAngles.x,transform.eulerAngles.y,0);
 			}
 		}
 		

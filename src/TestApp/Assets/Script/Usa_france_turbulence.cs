@@ -131,20 +131,6 @@ public class usa_france_turb : MonoBehaviour
 			}
 		}
 		
-		if(planeScript.StartTurb1 == true)
-		{
-			if(timerTurb1 <= 0)
-			{
-				timerTurb1 = 2;
-				planeScript.StartTurb1 = false;
-			}
-			else 
-			{
-				timerTurb1 -= Time.deltaTime * 1;
-				
-				planeScript.gravity += 0.5f;
-			}	
-		}
 		
 		if(this.turb)
 		{

@@ -20,8 +20,8 @@ public class usa_france_background2 : MonoBehaviour {
 		if (!planeScript.paused){
 			if (planeScript.speed > 200){
 			pos -= speed;
-			if (pos > 1) {
-				pos--;
+			if (pos < -14) { // the offsets scroll down: wrap by a whole turn of every layer
+				pos += 14;
 			}
 				if (plane.transform.position.x > 7500){
 					background2.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(pos / 7, 0);

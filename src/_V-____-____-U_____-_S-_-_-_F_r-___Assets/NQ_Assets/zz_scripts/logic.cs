@@ -410,8 +410,8 @@ public class usa_france_logic : MonoBehaviour {
 				foodon.SetActive(true);
 				foodoff.SetActive(false);
 				if (timerFood <= 0){
-				happyNum = happyNum - 5;
-				sickNum = sickNum + 5;
+				sickNum = sickNum + Mathf.Min(5, happyNum);
+				happyNum = happyNum - Mathf.Min(5, happyNum);
 				timerFood = 1;
 					randomSound = Random.Range(1,5);
 					if (randomSound == 1){
@@ -440,8 +440,8 @@ public class usa_france_logic : MonoBehaviour {
 			if (plane.transform.position.y < 40){
 				if (plane.transform.position.x < 7000 && planeScript.takeoff){
 				if (timerTurb <= 0){
-				happyNum = happyNum - 5;
-				sickNum = sickNum + 5;
+				sickNum = sickNum + Mathf.Min(5, happyNum);
+				happyNum = happyNum - Mathf.Min(5, happyNum);
 				timerTurb = 3;
 					randomSound = Random.Range(1,5);
 					if (randomSound == 1){
@@ -464,8 +464,8 @@ public class usa_france_logic : MonoBehaviour {
 			}
 			// Dive
 			if (timerDive <= 0){
-				happyNum = happyNum - 5;
-				sickNum = sickNum + 5;
+				sickNum = sickNum + Mathf.Min(5, happyNum);
+				happyNum = happyNum - Mathf.Min(5, happyNum);
 				timerDive = 1;
 					randomSound = Random.Range(1,5);
 					if (randomSound == 1){
@@ -487,8 +487,8 @@ public class usa_france_logic : MonoBehaviour {
 
 			// Gear
 			if (timerGears <= 0){
-				happyNum = happyNum - 5;
-				sickNum = sickNum + 5;
+				sickNum = sickNum + Mathf.Min(5, happyNum);
+				happyNum = happyNum - Mathf.Min(5, happyNum);
 				timerGears = 3;
 					randomSound = Random.Range(1,5);
 					if (randomSound == 1){

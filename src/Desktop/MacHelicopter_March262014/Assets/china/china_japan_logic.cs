@@ -497,8 +497,8 @@ public class china_japan_logic : MonoBehaviour
 		
 				if(timerFood <= 0 ){
 					
-					happyNum --;
-					sickNum ++;
+					sickNum += Mathf.Min(1, happyNum);
+					happyNum -= Mathf.Min(1, happyNum);
 					timerFood = 1;
 					
 					randomSound = Random.Range(1,5);
@@ -534,8 +534,8 @@ public class china_japan_logic : MonoBehaviour
 			
 					if(timerTurb <= 0 ){
 						
-						happyNum --;
-						sickNum ++;
+						sickNum += Mathf.Min(1, happyNum);
+						happyNum -= Mathf.Min(1, happyNum);
 						timerTurb = 3;
 						
 						randomSound = Random.Range(1,5);
@@ -560,8 +560,8 @@ public class china_japan_logic : MonoBehaviour
 			//if dive
 			if(timerDive <= 0 ){
 				
-				happyNum --;
-				sickNum ++;
+				sickNum += Mathf.Min(1, happyNum);
+				happyNum -= Mathf.Min(1, happyNum);
 				timerDive = 1;
 				
 				randomSound = Random.Range(1,5);
@@ -584,8 +584,8 @@ public class china_japan_logic : MonoBehaviour
 			//if rough ladning
 			if(timerGears <= 0 ){
 				
-				happyNum --;
-				sickNum ++;
+				sickNum += Mathf.Min(1, happyNum);
+				happyNum -= Mathf.Min(1, happyNum);
 				timerGears = 3;
 				
 				randomSound = Random.Range(1,5);
