@@ -148,6 +148,7 @@ public class FlightControlTests
 		Assert.Equal(130f, Angle("vsNeedle")); // climbing (y ≈ 35.5: the 45 marker in view)
 		Assert.Equal(45f, GameObject.Find("cruising").transform.position.y);
 		Assert.Contains("Maintain <color=green>cruising</color> altitude", Atc);
+		Assert.Equal(Vector3.one, ATCController.instance.atcImage.rectTransform.localScale); // shown whole, though the first message's close shrank the panel
 		p.Do("wait 12");
 		Assert.True(X > 1000f);
 		Assert.Equal(5f, Camera.main.orthographicSize);

@@ -70,6 +70,7 @@ public class ATCController : MonoBehaviour
 			}
 			atcText.text = messege;
 
+			atcImage.rectTransform.localScale = Vector3.one;
 			atcImage.gameObject.SetActive(true);
 
 			StartCoroutine(CloseAfterTime());
