@@ -144,12 +144,14 @@ public class FlightControlTests
 		Assert.InRange(Angle("fuelNeedleRotate"), 165f, 180f); // full
 		p.Do("wait 7");
 		Assert.Equal(5.5f, Camera.main.orthographicSize);
-		p.Do("slide throttle 0.8\nwait 14\nhold left 0.6\nwait 5\nclick Gearsup\nwait 38");
+		p.Do("slide throttle 0.8\nwait 14\nhold left 0.6\nwait 5\nclick Gearsup\nwait 34.75\nclick ATCButton\nwait 3");
 		Assert.Equal(130f, Angle("vsNeedle")); // climbing (y ≈ 35.5: the 45 marker in view)
 		Assert.Equal(45f, GameObject.Find("cruising").transform.position.y);
+		Assert.True(On("atcPanel")); // the first message, opened again, stays until its time is up
+		p.Do("wait 3");
 		Assert.Contains("Maintain <color=green>cruising</color> altitude", Atc);
 		Assert.Equal(Vector3.one, ATCController.instance.atcImage.rectTransform.localScale); // shown whole, though the first message's close shrank the panel
-		p.Do("wait 12");
+		p.Do("wait 9");
 		Assert.True(X > 1000f);
 		Assert.Equal(5f, Camera.main.orthographicSize);
 		p.Do("slide throttle 0.48\nwait 145"); // level at y ≈ 47 from x ≈ 1360

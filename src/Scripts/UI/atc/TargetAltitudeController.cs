@@ -111,13 +111,13 @@ public class TargetAltitudeController : MonoBehaviour
 
 		mat.color = currentColor;
 
-		if(cruisingRand.isVisible && !cruisingMsg)
+		if(cruisingRand.isVisible && !cruisingMsg && !ATCController.instance.atcImage.gameObject.activeSelf)
 		{
 			cruisingMsg = true;
 			ATCController.instance.messege = "ATC to <color=green>Flight " + ATCController.instance.flightNum.ToString() + ".</color>\nMaintain <color=green>cruising</color> altitude.";
 			ATCController.instance.ShowMessege();
 		}
-		if((landingRand.isVisible && !landingMsg) || (approachRand.isVisible && !approachMsg))
+		if(((landingRand.isVisible && !landingMsg) || (approachRand.isVisible && !approachMsg)) && !ATCController.instance.atcImage.gameObject.activeSelf)
 		   {
 			landingMsg = true;
 			approachMsg = true;
