@@ -162,6 +162,7 @@ namespace UnityEngine
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -45,6 +45,11 @@ public class FlightEventTests
 		Assert.InRange(L.sickNum, 1, 14); // the radio's 15 (sickAfterRadio) are spared
 		Until(p, () => Hint == "You are flying with gears down!");
 		Assert.True(Y >= 40f);
+		p.Do("wait 3");
+		Assert.Equal("You are flying with gears down!", Hint); // the low hint's late close leaves it
+		p.Do("click Gearsup\nwait 3\nclick Gearsdown\nwait 4"); // its own close shrinks the box; down again, the hint comes back whole
+		Assert.Equal("You are flying with gears down!", Hint);
+		Assert.Equal(Vector3.one, SickExplenationManager.instance.arrowBox.rectTransform.localScale);
 		Until(p, () => X > 1620f);
 		Assert.Equal("Food is being served, Fly steady.", Text("GreenstatusTxt"));
 		Assert.True(On("foodon") && !On("foodoff"));

@@ -22,6 +22,9 @@ public class SickExplenationManager : MonoBehaviour {
     }
 	
     public void StartBox(string messege) {
+        StopAllCoroutines();
+        DOTween.Kill(arrowBox.rectTransform);
+        arrowBox.rectTransform.localScale = Vector3.one;
         boxTxt.text = messege;
         arrowBox.gameObject.SetActive(true);
     }
