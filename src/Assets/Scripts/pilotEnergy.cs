@@ -55,12 +55,12 @@ public class pilotEnergy : MonoBehaviour
                 days  = oldDate.Day * 1440;
                 hours = oldDate.Hour * 60;
                 min   = oldDate.Minute;
-                month = oldDate.Month * 43829;
+                month = (oldDate.DayOfYear - oldDate.Day) * 1440;
                 total = days+hours+min+month;
                 days1 = nowDate.Day * 1440;
                 hours1 = nowDate.Hour * 60;
                 min1 = nowDate.Minute;
-                month1 = nowDate.Month * 43829;
+                month1 = (nowDate.DayOfYear - nowDate.Day) * 1440;
                 total1 = days1 + hours1 + min1 + month1;
                 if(PlayerPrefs.GetInt("timecount",0)>0)
                 {
