@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// <summary>What a scene file would hold: named objects, their components, the fields that point at each other, and buttons wired to their handlers.</summary>
 public static class Build
 {
-	/// <summary>The layer of the objects that touchInput's ray may hit (its mask, read as a distance, reaches this far).</summary>
+	/// <summary>The layer of the objects that touchInput's ray may hit (its mask).</summary>
 	public const int TouchLayer = 8;
 
 	public static GameObject Obj(string name, Transform parent = null, params Type[] components)

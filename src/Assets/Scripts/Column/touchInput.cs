@@ -16,7 +16,7 @@ public class touchInput : MonoBehaviour {
 			Ray ray = GetComponent<Camera>().ScreenPointToRay(touch.position);
 			RaycastHit hit;
 
-			if( Physics.Raycast( ray,out hit, touchInputMask)){
+			if( Physics.Raycast( ray,out hit, Mathf.Infinity, touchInputMask)){
 				GameObject recipient = hit.transform.gameObject;
 				if(touch.phase == TouchPhase.Began){
                         if (recipient.name == "ny" || recipient.name == "paris" || recipient.name == "tokyo" || recipient.name == "china" || recipient.name == "rio" || recipient.name == "russia" || recipient.name == "dubai" || recipient.name == "israel" || recipient.name == "play" || recipient.name == "leader") {
