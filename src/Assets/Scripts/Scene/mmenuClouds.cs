@@ -16,9 +16,9 @@ public class mmenuClouds : MonoBehaviour
     {
         pos -= 0.0005f;
 
-        if (pos > 1)
+        if (pos < -12)
         {
-            pos--;
+            pos += 12;
         }
 
         backs[0].GetComponent<Renderer>().material.mainTextureOffset = new Vector2(-pos,0);
