@@ -644,7 +644,7 @@ public class routesScript : MonoBehaviour {
 
         else
         {
-        moneyText.text = (PlayerPrefs.GetInt("money",0)/1000000.0).ToString("n0")+"M";
+        moneyText.text = (PlayerPrefs.GetInt("money",0)/1000000.0).ToString("f3")+"M";
         }
     }
 

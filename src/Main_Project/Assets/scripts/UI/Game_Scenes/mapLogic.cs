@@ -1935,7 +1935,7 @@ public class mapLogic : MonoBehaviour
 		}
 		else
 		{
-			moneytxt.text = (PlayerPrefs.GetInt("money",0) / 1000000d).ToString("n0") + "M";
+			moneytxt.text = (PlayerPrefs.GetInt("money",0) / 1000000d).ToString("f3") + "M";
 		}
 
 		if (Ready)
