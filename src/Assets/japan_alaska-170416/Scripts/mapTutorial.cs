@@ -103,7 +103,7 @@ public class mapTutorial : MonoBehaviour {
 			fingers [3].SetActive (false);
 			fingers [6].SetActive (false);
 		}
-		if (PlayerPrefs.GetInt ("chinajapan") == 1 && map.city1 == "china" && map.city2 == "japan" || map.city1 == "japan" && map.city2 == "china") {
+		if (PlayerPrefs.GetInt ("chinajapan") == 1 && (map.city1 == "china" && map.city2 == "japan" || map.city1 == "japan" && map.city2 == "china")) {
 			fingers [2].SetActive (false);
 			fingers [3].SetActive (false);
 			fingers [6].SetActive (false);
