@@ -126,7 +126,7 @@ public class FlighAngleTutorial : MonoBehaviour {
 			}
 			else SpeedLow();
 		}
-		if(!speedHigh && !angled && !speedHigh && !flaps){
+		if(!speedHigh && !angled && !speedLow && !flaps){
 			if(transform.position.x > plane.instance.startrunway - 200 && !plane.instance.flapsOn && FlapsPanel!=null){
 				if(TutorialTakeoffScript.instance != null){
 					if(!TutorialTakeoffScript.instance.TutorialActive())FlapsRemind();
@@ -134,7 +134,7 @@ public class FlighAngleTutorial : MonoBehaviour {
 				else FlapsRemind();
 			}
 		}
-		if(!speedHigh && !angled && !speedHigh && !flaps && !gears){
+		if(!speedHigh && !angled && !speedLow && !flaps && !gears){
 			if(transform.position.x > plane.instance.startrunway - 500 && !plane.instance.gearsDown && FlapsPanel!=null && !logicS.instance.isTutorial ){
 				GearsRemind();
 			}
