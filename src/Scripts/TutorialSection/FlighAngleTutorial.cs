@@ -135,7 +135,7 @@ public class FlighAngleTutorial : MonoBehaviour {
 			}
 		}
 		if(!speedHigh && !angled && !speedLow && !flaps && !gears){
-			if(transform.position.x > plane.instance.startrunway - 500 && !plane.instance.gearsDown && FlapsPanel!=null && !logicS.instance.isTutorial ){
+			if(transform.position.x > plane.instance.startrunway - 500 && !plane.instance.gearsDown && GearsPanel!=null && !logicS.instance.isTutorial ){
 				GearsRemind();
 			}
 		}
