@@ -122,6 +122,7 @@ public class TierManager : MonoBehaviour
         else if (PlayerPrefs.GetFloat("time", 0) >= tier3FlightTime && PlayerPrefs.GetFloat("time", 0) < tier4FlightTime && currentTier <= 2){
 				PlayerPrefs.SetInt ("tier", 3);
 				currentTier = 3;
+				tier2Cover.gameObject.SetActive (false);
 				mapTierTxt.text = "Tier 3";
 				StartCoroutine (newTierSeq ("TIER 3"));
 
@@ -138,6 +139,8 @@ public class TierManager : MonoBehaviour
         else if (PlayerPrefs.GetFloat("time", 0) >= tier4FlightTime && currentTier <= 3){
 				PlayerPrefs.SetInt ("tier", 4);
 				currentTier = 4;
+				tier2Cover.gameObject.SetActive (false);
+				tier3Cover.gameObject.SetActive (false);
 				mapTierTxt.text = "Tier 4";
 				StartCoroutine (newTierSeq ("TIER 4"));
 
