@@ -1847,7 +1847,7 @@ public class mapLogic : MonoBehaviour
 		City1.text = string.Empty;
 		City2.text = string.Empty;
 		lineRenderer.SetPosition(0, new Vector3(0f,0f,0f));
-		lineRenderer.SetPosition(0, new Vector3(0f,0f,0f));
+		lineRenderer.SetPosition(1, new Vector3(0f,0f,0f));
 		lineRenderer.SetWidth(0f,0f);
 		instractions.SetActive(false);
 		FlightCostText.text = string.Empty;
