@@ -96,7 +96,7 @@ public class FBManager : MonoBehaviour {
             fb.Add("totalRealMoneySpent", PlayerPrefs.GetInt("moneySpent", 0).ToString());
             fb.Add("sessionNum", PlayerPrefs.GetInt("session", 0).ToString());
 
-            fb.Add("socialLoginStatus", "true");
+            fb.Add("socialLoginStatus", FB.IsLoggedIn ? "true" : "false");
             fb.Add("socialNetwork", "Facebook");
             AnalyticsManager.LogEvent("socialLogin", fb);
             
