@@ -19,6 +19,7 @@ public class LookAtPath : MonoBehaviour {
 		for(int j =paths.Length-1; j>0; j--){
 			if (paths [j].transform.position.x < transform.position.x) {
 				i = j;
+				path = paths [i];
 				break;
 			}
 		}
