@@ -77,6 +77,7 @@ public class ATCController : MonoBehaviour
 		}
 		else
 		{
+			StopAllCoroutines();
 			atcImage.rectTransform.DOScale(new Vector3(0f,0f,0f), 0.2f).OnComplete(()=>
 				{
 					atcImage.gameObject.SetActive(false);
