@@ -1,4 +1,4 @@
-// Stand-in for DOTween's DOTweenAnimation component (DG.Tweening): a tween set up on the object (by the scene builder here, as in the inspector there) that DOPlay starts and DOKill stops.
+// Stand-in for DOTween's DOTweenAnimation component (DG.Tweening): a tween set up on the object (by the scene builder here, as in the inspector there) that DOPlay starts, DORewind sends back to its start and DOKill stops.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,6 +34,13 @@ namespace DG.Tweening
 		{
 			if (tween != null) tween.Kill();
 			tween = null;
+		}
+
+		/// <summary>Sends the tween back to its start and stops it there; DOPlay plays it again.</summary>
+		public void DORewind()
+		{
+			if (tween is Tweener t && t.started) t.Set(0f);
+			DOKill();
 		}
 
 		Tween Create()

@@ -23,7 +23,7 @@ public class GearFlapAnimations : MonoBehaviour {
         }
         else if ((gearsAnimated) && (plane.instance.gearsDown))
         {
-            GearsButton.GetComponent<DG.Tweening.DOTweenAnimation>().DOKill();
+            GearsButton.GetComponent<DG.Tweening.DOTweenAnimation>().DORewind();
             gearsAnimated = false;
         }
 
@@ -37,7 +37,7 @@ public class GearFlapAnimations : MonoBehaviour {
         }
         else if ((flapsAnimated) && (plane.instance.flapsOn))
         {
-            FlapsButton.GetComponent<DG.Tweening.DOTweenAnimation>().DOKill();
+            FlapsButton.GetComponent<DG.Tweening.DOTweenAnimation>().DORewind();
             flapsAnimated = false;
         }
     }
