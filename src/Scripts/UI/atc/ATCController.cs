@@ -70,12 +70,14 @@ public class ATCController : MonoBehaviour
 			}
 			atcText.text = messege;
 
+			atcImage.rectTransform.localScale = Vector3.one;
 			atcImage.gameObject.SetActive(true);
 
 			StartCoroutine(CloseAfterTime());
 		}
 		else
 		{
+			StopAllCoroutines();
 			atcImage.rectTransform.DOScale(new Vector3(0f,0f,0f), 0.2f).OnComplete(()=>
 				{
 					atcImage.gameObject.SetActive(false);
