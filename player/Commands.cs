@@ -58,7 +58,7 @@ public class Commands
 					Input.KeyDown(k); Input.KeyUp(k); Settle(0.25f);
 					break;
 				case "wait": Host.Run(Num(w, 1)); break;
-				case "set": Set(arg, string.Join(" ", w.Skip(2))); output.AppendLine(arg + " = " + Get(arg)); break;
+				case "set": Set(arg, string.Join(" ", w.Skip(2).TakeWhile(x => !x.StartsWith("#")))); output.AppendLine(arg + " = " + Get(arg)); break;
 				case "get": output.AppendLine(arg + " = " + Get(arg)); break;
 				case "help": output.AppendLine(Help); break;
 				default: output.AppendLine("unknown command: " + w[0] + " (help lists them)"); break;

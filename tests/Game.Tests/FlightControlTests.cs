@@ -154,7 +154,9 @@ public class FlightControlTests
 		p.Do("wait 9");
 		Assert.True(X > 1000f);
 		Assert.Equal(5f, Camera.main.orthographicSize);
-		p.Do("slide throttle 0.48\nwait 145"); // level at y ≈ 47 from x ≈ 1360
+		p.Do("slide throttle 0.48\nwait 135\nclick ATCButton"); // level at y ≈ 47 from x ≈ 1360
+		Assert.True(X < 3000f && On("atcPanel")); // the panel opened again just before the descent (readytodec 3000): its message waits
+		p.Do("wait 10");
 		Assert.InRange(X, 3000f, 3560f); // x ≈ 3070
 		Assert.False(On("cruising"));
 		Assert.Equal(4f, GameObject.Find("approach").transform.position.y);

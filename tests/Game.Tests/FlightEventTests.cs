@@ -107,7 +107,7 @@ public class FlightEventTests
 	public void F5_TierTwoRainBirdsAndEngineFailure()
 	{
 		Play p = FlightTests.AfterTutorials("tier", 2, "time", 35f, "enginefail", 10, "birds", 5);
-		Random.InitState(1);
+		Random.InitState(5);
 		p.Do(Fly);
 		// each retry draws the weather and the engine failure again (a 1 in 4 rain, a 1 in 3 failure at 1000 .. radio2start)
 		var failAt = typeof(logicS).GetField("engineFailDistance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);

@@ -481,7 +481,7 @@ public class logicS : MonoBehaviour
 
                     if (!planeScript.paused)
                     {
-                        if (!airportCo)
+                        if (!airportCo && !ATCController.instance.atcImage.gameObject.activeSelf)
                         {
 
                             ATCController.instance.messege = "ATC to <color=green>Flight " + ATCController.instance.flightNum.ToString() + "</color>.\nYou are clear to start your'e descent for landing.\nLower your'e aircraft to Final Altitude";
