@@ -10,7 +10,7 @@ public class up : MonoBehaviour {
 	private int speedadd ; 
 
 	void Start () {
-		planeScript = GameObject.Find("Cube").gameObject.GetComponent<plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 		
 		this.speed =  PlayerPrefs.GetFloat("speed",0)  -500;  
 		speedadd = PlayerPrefs.GetInt("speedadd",0); 

@@ -7,7 +7,7 @@ public class down : MonoBehaviour {
     int speedadd;
     // Use this for initialization
     void Start() {
-        planeScript = GameObject.Find("Cube").gameObject.GetComponent<plane>();
+        planeScript = GameObject.Find("Cube").GetComponent<plane>();
         speedadd = PlayerPrefs.GetInt("speedadd", 0);
         pitch = PlayerPrefs.GetFloat("soundpitch", 0f);
     }

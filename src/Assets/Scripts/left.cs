@@ -11,7 +11,7 @@ public class left : MonoBehaviour {
     Image btn;
     // Use this for initialization
     void Start() {
-        planeScript = GameObject.Find("Cube").gameObject.GetComponent<plane>();
+        planeScript = GameObject.Find("Cube").GetComponent<plane>();
         speedmove = PlayerPrefs.GetFloat("speedmove", 0f);
         btn = GetComponent<Image>();
     }

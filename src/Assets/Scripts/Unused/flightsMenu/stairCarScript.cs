@@ -17,6 +17,6 @@ public class stairCarScript : MonoBehaviour {
 	public void Ready()
 	{
 		planeScript.throttleReady = true;
-		Destroy (group.gameObject, 0);
+		Destroy (group, 0);
 	}
 }
