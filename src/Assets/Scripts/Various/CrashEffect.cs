@@ -10,14 +10,14 @@ public class CrashEffect : MonoBehaviour {
         planeScript = GameObject.Find("Cube").GetComponent<plane>();
 
         for (int i = 0; i < objects.Length; i++) {
-            float aZ = Random.Range(15, 20);
-            float Y = Random.Range(100, 300);
-            float zX = Random.Range(400, 550);
-            float yY = Random.Range(400, 550);
+            float extraForceX = Random.Range(15, 20);
+            float forceY = Random.Range(100, 300);
+            float torqueZ = Random.Range(400, 550);
+            float torqueX = Random.Range(400, 550);
             objects[i].transform.parent = null;
             objects[i].AddComponent<Rigidbody>();
-            objects[i].GetComponent<Rigidbody>().AddForce(planeScript.speed + planeScript.speedAdd + aZ, Y, 0f);
-            objects[i].GetComponent<Rigidbody>().AddTorque(yY, 0, zX);
+            objects[i].GetComponent<Rigidbody>().AddForce(planeScript.speed + planeScript.speedAdd + extraForceX, forceY, 0f);
+            objects[i].GetComponent<Rigidbody>().AddTorque(torqueX, 0, torqueZ);
             Destroy(objects[i], 6f);
         }
     }
