@@ -9,7 +9,7 @@ public class china_japan_down : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-planeScript = GameObject.Find ("Cube").gameObject.GetComponent<china_japan_plane>();
+planeScript = GameObject.Find ("Cube").GetComponent<china_japan_plane>();
 
 	}
 	

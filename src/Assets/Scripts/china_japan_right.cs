@@ -7,7 +7,7 @@ public class china_japan_right : MonoBehaviour {
 
 	void Start () {
 
-		planeScript = GameObject.Find ("Cube").gameObject.GetComponent <china_japan_plane>();
+		planeScript = GameObject.Find ("Cube").GetComponent <china_japan_plane>();
 
 	}
 

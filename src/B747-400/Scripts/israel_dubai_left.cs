@@ -11,7 +11,7 @@ public class israel_dubai_left : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        planeScript = GameObject.Find("Cube").gameObject.GetComponent<israel_dubai_plane>();
+        planeScript = GameObject.Find("Cube").GetComponent<israel_dubai_plane>();
 	}
 	
 	// Update is called once per frame
