@@ -7,7 +7,7 @@ public class israel_russia_left : MonoBehaviour {
 
 	void Start () 
 	{
-		planeScript = GameObject.Find("Cube").gameObject.GetComponent<plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 	} 
 
 	void Update () 

@@ -9,7 +9,7 @@ public class usa_dubai_right : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        planeScript = GameObject.Find("Cube").gameObject.GetComponent<usa_dubai_plane>();
+        planeScript = GameObject.Find("Cube").GetComponent<usa_dubai_plane>();
     }
 
     // Update is called once per frame
