@@ -5,7 +5,7 @@ public class usa_france_down : MonoBehaviour {
 	public GameObject plane;
 	// Use this for initialization
 	void Start () {
-		planeScript = GameObject.Find("Cube").gameObject.GetComponent<usa_france_plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<usa_france_plane>();
 	}
 	
 	// Update is called once per frame

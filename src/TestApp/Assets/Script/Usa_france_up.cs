@@ -8,7 +8,7 @@ public class usa_france_up : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		planeScript = GameObject.Find("Cube").gameObject.GetComponent<usa_france_plane>();
+		planeScript = GameObject.Find("Cube").GetComponent<usa_france_plane>();
 	}
 	
 	// Update is called once per frame
