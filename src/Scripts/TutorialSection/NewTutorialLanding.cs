@@ -114,7 +114,7 @@ GameObject helpButton;
 		currentPopup = 2;
 		currentWindow = 0;
 		popup2Active = true;
-		Popup2.gameObject.SetActive (true);
+		Popup2.SetActive (true);
 		Dictionary<string,string> dic = new Dictionary<string,string> ();
 		dic.Add ("tutorialStep", "13");
 		AnalyticsManager.LogEvent ("tutorial", dic);
@@ -198,31 +198,31 @@ GameObject helpButton;
 		Time.timeScale = 0;
 		switch (currentPopup) {
 		case 1:
-			Popup1.gameObject.SetActive (true);
+			Popup1.SetActive (true);
 			break;
 		case 2:
-			Popup2.gameObject.SetActive (true);
+			Popup2.SetActive (true);
 			break;
 		case 3:
-			Popup3.gameObject.SetActive (true);
+			Popup3.SetActive (true);
 			break;
 		case 4:
-			Popup4.gameObject.SetActive (true);
+			Popup4.SetActive (true);
 			break;
 		case 5:
-			Popup5.gameObject.SetActive (true);
+			Popup5.SetActive (true);
 			break;
 		case 6:
-			Popup6.gameObject.SetActive (true);
+			Popup6.SetActive (true);
 			break;
 		case 7:
-			Popup7.gameObject.SetActive (true);
+			Popup7.SetActive (true);
 			break;
 		case 8:
-			Popup8.gameObject.SetActive (true);
+			Popup8.SetActive (true);
 			break;
 		case 9:
-			Popup9.gameObject.SetActive (true);
+			Popup9.SetActive (true);
 			break;
 		}
 	}
@@ -249,7 +249,7 @@ GameObject helpButton;
 			popup3Active = true;
 			currentPopup = 3;
 			currentWindow = 0;
-			Popup3.gameObject.SetActive (true);
+			Popup3.SetActive (true);
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "14");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -259,7 +259,7 @@ GameObject helpButton;
 			popup4Active = true;
 			currentPopup = 4;
 			currentWindow = 0;
-			Popup4.gameObject.SetActive (true);
+			Popup4.SetActive (true);
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "15");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -269,7 +269,7 @@ GameObject helpButton;
 			popup5Active = true;
 			currentPopup = 5;
 			currentWindow = 0;
-			Popup5.gameObject.SetActive (true);		
+			Popup5.SetActive (true);		
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "16");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -279,7 +279,7 @@ GameObject helpButton;
 			popup6Active = true;
 			currentPopup = 6;
 			currentWindow = 0;
-			Popup6.gameObject.SetActive (true);		
+			Popup6.SetActive (true);		
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "17");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -289,7 +289,7 @@ GameObject helpButton;
 			popup7Active = true;
 			currentPopup = 7;
 			currentWindow = 0;
-			Popup7.gameObject.SetActive (true);
+			Popup7.SetActive (true);
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "18");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -299,7 +299,7 @@ GameObject helpButton;
 			popup8Active = true;
 			currentPopup = 8;
 			currentWindow = 0;
-			Popup8.gameObject.SetActive (true);
+			Popup8.SetActive (true);
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "19");
 			AnalyticsManager.LogEvent ("tutorial", dic);
@@ -309,7 +309,7 @@ GameObject helpButton;
 			popup9Active = true;
 			currentPopup = 9;
 			currentWindow = 0;
-			Popup9.gameObject.SetActive (true);
+			Popup9.SetActive (true);
 			Dictionary<string,string> dic = new Dictionary<string,string> ();
 			dic.Add ("tutorialStep", "20");
 			AnalyticsManager.LogEvent ("tutorial", dic);
