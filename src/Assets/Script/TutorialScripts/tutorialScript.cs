@@ -16,7 +16,7 @@ public class tutorialScript : MonoBehaviour {
 	
 	void Update () {
 		if (planeScript.speed > 695 && pilotDestroy [1] == false) {
-			Destroy (pilots [1].gameObject, 0);
+			Destroy (pilots [1], 0);
 			pilots [2].SetActive (true);
 			pilotDestroy [1] = true;
 			pilotDestroy [2] = true;
@@ -24,7 +24,7 @@ public class tutorialScript : MonoBehaviour {
 		if (planeScript.takeoff == true) {
 			if (plane.transform.position.x > 100 && pilotDestroy [3] == false) {
 				pilots [3].SetActive (true);
-				Destroy (pilots [2].gameObject, 0);
+				Destroy (pilots [2], 0);
 				pilotDestroy [3] = true;
 			}
 		}
