@@ -45,14 +45,14 @@ public class FBManager : MonoBehaviour {
         FB.LogInWithReadPermissions(permissions, AuthCallBack);
 
 
-        Dictionary<string, string> levelComplete = new Dictionary<string, string>();
-        levelComplete.Add("currentFlightHours", PlayerPrefs.GetFloat("time", 0).ToString());
-        levelComplete.Add("currentMoney", PlayerPrefs.GetInt("money", 0).ToString());
-        levelComplete.Add("maxTierUnlocked", PlayerPrefs.GetInt("tier", 1).ToString());
-        levelComplete.Add("currentActiveMissions", PlayerPrefs.GetInt("activeMissions", 1).ToString());
-        levelComplete.Add("totalRealMoneySpent", PlayerPrefs.GetInt("moneySpent", 0).ToString());
-        levelComplete.Add("sessionNum", PlayerPrefs.GetInt("session", 0).ToString());
-        AnalyticsManager.LogEvent("fbLoginButton", levelComplete);
+        Dictionary<string, string> loginParams = new Dictionary<string, string>();
+        loginParams.Add("currentFlightHours", PlayerPrefs.GetFloat("time", 0).ToString());
+        loginParams.Add("currentMoney", PlayerPrefs.GetInt("money", 0).ToString());
+        loginParams.Add("maxTierUnlocked", PlayerPrefs.GetInt("tier", 1).ToString());
+        loginParams.Add("currentActiveMissions", PlayerPrefs.GetInt("activeMissions", 1).ToString());
+        loginParams.Add("totalRealMoneySpent", PlayerPrefs.GetInt("moneySpent", 0).ToString());
+        loginParams.Add("sessionNum", PlayerPrefs.GetInt("session", 0).ToString());
+        AnalyticsManager.LogEvent("fbLoginButton", loginParams);
     }
 
     void HandleIvites(IAppRequestResult result) {
