@@ -134,8 +134,8 @@ public class FlightsManager : MonoBehaviour
 
     public bool StartNewFlight()
     {
-        var newFlight = AvilableFlightIndex();
-        if (newFlight == -1 || !TransportPlanesManager.instance.IsPlaneAtIndexAvailable(currentFlightPlaneIndex)
+        var newFlightIndex = AvilableFlightIndex();
+        if (newFlightIndex == -1 || !TransportPlanesManager.instance.IsPlaneAtIndexAvailable(currentFlightPlaneIndex)
             || !currentFlightPlane.CanFlyToDestinationByEnem((BuildingComunication.DESTINATION_ENUM)Enum.Parse(typeof(BuildingComunication.DESTINATION_ENUM), currentFlightdestination)))
         {
             return false;
@@ -147,7 +147,7 @@ public class FlightsManager : MonoBehaviour
 
         var newFlightObj = new FlightBase
           (
-            newFlight,
+            newFlightIndex,
             currentFlightdestination,
             totalTime,
             currentFlightPilot,
