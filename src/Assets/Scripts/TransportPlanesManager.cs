@@ -259,9 +259,9 @@ public class TransportPlanesManager : MonoBehaviour
             {
                 //get plane from planes_manger with key string from playerPrefs
                 string name = PlayerPrefs.GetString((TRANSPORT_PLANE_NAME + TRANSPORT_PLANE_INDEX) + i.ToString(), "DASH");
-                TransportPlane.PLANE_TYPE n = GetTypeFromString(name);
+                TransportPlane.PLANE_TYPE planeType = GetTypeFromString(name);
                 TransportPlane thisPlane;
-                planesDic.TryGetValue(n, out thisPlane);
+                planesDic.TryGetValue(planeType, out thisPlane);
                 planes[i] = thisPlane;
             }
         }
