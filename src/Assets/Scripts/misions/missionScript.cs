@@ -270,63 +270,63 @@ public class missionScript : MonoBehaviour {
 
     public void ActivateNotif()
     {
-        int num = 0;
+        int unlockedCount = 0;
         bool newDone = false;
 
         if (PlayerPrefs.GetInt("special1", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special2", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special3", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special4", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special5", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special6", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special7", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special8", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special9", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
         if (PlayerPrefs.GetInt("special10", 0) == 1)
         {
             newDone = true;
-            num++;
+            unlockedCount++;
         }
 
         if (newDone)
         {
-            notifTxt.text = num.ToString();
+            notifTxt.text = unlockedCount.ToString();
             notifImage.gameObject.SetActive(true);
         }
 
@@ -1082,9 +1082,8 @@ public class missionScript : MonoBehaviour {
         {
             if (missionsList.Count > 0)
             {
-                foreach (MissionsDatesStruct element in missionsList)
+                foreach (MissionsDatesStruct mis in missionsList)
                 {
-                    MissionsDatesStruct mis = element;
                     System.TimeSpan differenceTimeCooldown = mis.date.Subtract(System.DateTime.Now);
                     if (differenceTimeCooldown.TotalSeconds > 0)
                     {
