@@ -113,9 +113,9 @@ public class DailyRewardsManager : MonoBehaviour
 
 		yield return null;
 	}
-	private void winprize(int num)
+	private void winprize(int day)
 	{
-		switch (num)
+		switch (day)
 		{
 		case 1:
 			PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money", 0) + day1Reward);
